@@ -1,0 +1,11 @@
+namespace Microsoft.CodeAnalysis
+{
+    using System;
+
+    /// <summary>
+    /// An empty marker type; its presence is all it contributes.
+    /// </summary>
+    internal sealed class EmbeddedAttribute : System.Attribute
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SqlAutoGen.Collectors;
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class WpfCollector
+{
+}

@@ -1,0 +1,11 @@
+namespace SqlAutoGen.Data.Enums;
+
+/// <summary>
+/// Implicit values from 0, so UseString is the default.
+/// </summary>
+public enum RecordEnumTranslation
+{
+    UseString,
+    UseInteger,
+    UseStringAllowInteger,
+}

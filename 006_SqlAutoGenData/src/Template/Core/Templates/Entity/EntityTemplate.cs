@@ -1,0 +1,48 @@
+using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
+using SqlAutoGen.Data.Enums;
+using System.Collections.Generic;
+
+using DbEnums = SqlAutoGen.Data.Enums;
+using SqlAutoGen.Data.Template.Core.Components;
+using SqlAutoGen.Extensions.StringExtensions;
+using SqlAutoGen.Data.Enums.Builder;
+using SqlAutoGen.Datatypes.Enums;
+
+namespace SqlAutoGen.Data.Template.Core.Templates.Entity
+{
+    /// <summary>
+    /// Entity description whose type lives in the internal Entity member; Type stays default.
+    /// </summary>
+    public readonly struct EntityTemplate : IEntityTemplate<EntityPropertyTemplate, Components.TypeReferenceTemplate>
+    {
+        readonly Components.TypeReferenceTemplate _entity;
+        readonly Components.TypeReferenceTemplate _type;
+        readonly IList<EntityPropertyTemplate> _properties;
+        readonly ModifierCombo _modifier;
+        readonly bool _useDefault;
+        readonly string _modifierString;
+        internal Components.TypeReferenceTemplate Entity => _entity;
+        public EntityTemplate(string name, string @namespace, string parentName)
+        {
+            // Type is never set, so callers reading Type get a default reference; the built type
+            // is in Entity.
+            _type = default;
+
+            _modifier = 0;
+            _useDefault = false;
+            // ModifierString stays null, unlike TableTemplate, which always provides "public".
+            _modifierString = null;
+            
+            // name is overwritten with its sanitized form before building the type reference.
+            name.SanitizeForClass(false, out name);
+
+            _entity = new Components.TypeReferenceTemplate(name, @namespace, parentName, TypeCollectionType.None);
+            _properties = new List<EntityPropertyTemplate>();
+        }
+        public Components.TypeReferenceTemplate Type => _type;
+        public IList<EntityPropertyTemplate> Properties => _properties;
+        public Data.Enums.Builder.ModifierCombo Modifier => _modifier;
+        public bool UseDefault => _useDefault;
+        public string ModifierString => _modifierString;
+    }
+}
