@@ -7,7 +7,6 @@ using SqlAutoGen.Data.Enums;
 using System.Linq;
 using SqlAutoGen.Extensions.AttributeDataExtensions;
 using SqlAutoGen.Extensions.NamedExtensions;
-using SqlAutoGen.Data.Constants;
 using SqlAutoGen.Extensions.TypeExtensions;
 using Microsoft.CodeAnalysis.CSharp.Syntax;
 using SqlAutoGen.Extensions.ClassExtensions;

@@ -81,5 +81,28 @@ public enum ColumnDataType
     /// </summary>
     DateTime,
 
-    ComplexDataType
+    ComplexDataType,
+    Standard,
+    Value,
+    Id,
+    Enum_Hash,
+    Enum_Multiple,
+    Composite,
+    Join,
+    JoinId,
+    Array,
+    Entity,
+    Packed,
+    Enclosed,
+    Enumerable,
+    BelongsTo,
+    ClassObject,
+    DateOnly,
+    TimeOnly,
+    HasRelation,
+    HashedPassword,
+    JoinTable,
+    MultiRelatedObject,
+    SingleRelatedObject,
+    Varchar
 }

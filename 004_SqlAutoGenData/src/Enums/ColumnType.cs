@@ -15,5 +15,15 @@ public enum ColumnType
     Float = 11,
     Double = 12,
     Datatype = 14,
-    ComplexType = 15
+    ComplexType = 15,
+    Object = 16,
+    UNKNOWN = 17,
+    TEXT = String,
+    INT = Int,
+    BOOLEAN = Bool,
+    BLOB = Byte,
+    BINARY = Bytes,
+    StringList = Bytes,
+    DECIMAL = Float,
+    BIGINT = Double
 }

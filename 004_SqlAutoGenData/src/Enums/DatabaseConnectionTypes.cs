@@ -13,5 +13,6 @@ public enum DatabaseConnectionTypes
     SystemSqlite,
     Memory,
     Couchbase,
-    Elasticsearch
+    Elasticsearch,
+    Standard
 }

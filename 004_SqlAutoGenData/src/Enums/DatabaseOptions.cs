@@ -46,5 +46,7 @@ public enum DatabaseOptions
     /// SingleFile. Adding an option at bit 12 or higher requires raising this shift and the one in
     /// Correct, or the new bit is left out of both.
     /// </summary>
-    All = (1 << 12) - 2
+    All = (1 << 12) - 2,
+    [Description("The options used when the scheme names none.")]
+    Default = 1 << 12
 }

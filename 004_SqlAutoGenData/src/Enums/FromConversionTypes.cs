@@ -63,5 +63,10 @@ public enum FromConversionTypes
     | Html
     | Markdown
     | Data
-    | Csv
+    | Csv,
+    CHAR = 1 << 23,
+    String = 1 << 24,
+    Varchar = 1 << 25,
+    TableColumnsStringExtensions = 1 << 26,
+    All = (1 << 27) - 1
 };

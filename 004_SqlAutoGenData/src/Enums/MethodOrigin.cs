@@ -9,4 +9,7 @@ public enum MethodOrigin
     Service,
     Database,
     StartCommand,
+    Context,
+    Partial,
+    IModel,
 };

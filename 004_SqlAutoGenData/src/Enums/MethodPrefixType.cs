@@ -20,4 +20,20 @@ public enum MethodPrefixType
     /// Runner | Run gives 4 + 8 = 12, overlapping no other named bit.
     /// </summary>
     Service = Runner | Run,   // 12
+    Standard = 1 << 4,
+    Event = 1 << 5,
+    VoidEventHandler = 1 << 6,
+    GET = 1 << 7,
+    ReadCacheEvents = 1 << 8,
+    ReadAll = 1 << 9,
+    Markdown = 1 << 10,
+    Scheme = 1 << 11,
+    SaveNew = 1 << 12,
+    SaveUpdateTransaction = 1 << 13,
+    BulkInsert = 1 << 14,
+    BulkInsertOrUpdate = 1 << 15,
+    AddOrUpdateRange = 1 << 16,
+    DeleteByPrimary = 1 << 17,
+    DeleteByPrimaryTransaction = 1 << 18,
+    AddCacheAsync = 1 << 19,
 };

@@ -6,7 +6,7 @@ namespace SqlAutoGen.Data.Enums;
 /// Each method kind is one bit, so a table can request any mix of methods.
 /// </summary>
 [Flags]
-public enum MethodType
+public enum MethodType : long
 {
     [Description("No value selected.")]
     None = 0,
@@ -51,4 +51,24 @@ public enum MethodType
     /// Clears Generate, GenerateInsert and Change: 262143 - 128 - 65536 - 131072 = 64767.
     /// </summary>
     AllNoMock = All & ~(Generate | GenerateInsert | Change),
+    Upsert = 1L << 18,
+    Compute = 1L << 19,
+    Constructor = 1L << 20,
+    ListAsync = 1L << 21,
+    StreamToResponse = 1L << 22,
+    StreamToResponseAsync = 1L << 23,
+    StreamToResponsePackedAsync = 1L << 24,
+    ReadCacheEvents = 1L << 25,
+    AddCacheAsync = 1L << 26,
+    ReadAll = 1L << 27,
+    SaveNew = 1L << 28,
+    SaveUpdateTransaction = 1L << 29,
+    BulkInsert = 1L << 30,
+    BulkInsertOrUpdate = 1L << 31,
+    AddOrUpdateRange = 1L << 32,
+    AddOrUpdateRangeCache = 1L << 33,
+    DeleteByPrimary = 1L << 34,
+    DeleteByPrimaryTransaction = 1L << 35,
+    Markdown = 1L << 36,
+    Scheme = 1L << 37,
 }

@@ -22,4 +22,12 @@ public enum PackedStructType
     SmartphoneInfo,
     TaskStatus,
     UserActivity,
+    PackedStruct,
+    NONE = None,
+    UserPreferences = UserPreference,
+    Rgba = RgbaColor,
+    Rgb = RgbColor,
+    SmartPhoneInfo = SmartphoneInfo,
+    SmartPhoneInformation = SmartphoneInfo,
+    FilePermissionsStatus = FilePermissions,
 }

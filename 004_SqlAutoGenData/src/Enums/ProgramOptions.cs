@@ -16,5 +16,6 @@ public enum ProgramOptions
     [Description("All values combined")]
     All = LoadExternal
     | SingleInstance
-    | Correct
+    | Correct,
+    Reset = 1 << 3
 };

@@ -11,4 +11,5 @@ public enum ProgramType
     Console = 1 << 0,         // 1
     App = 1 << 1,             // 2
     Wpf = 3,
+    Program = 4,
 };

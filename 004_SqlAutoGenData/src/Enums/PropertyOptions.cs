@@ -15,4 +15,6 @@ public enum PropertyOptions
     Exclude = 5,
     UseAsObject,
     UseAsArray,
+    PrimaryKey,
+    Hash,
 };

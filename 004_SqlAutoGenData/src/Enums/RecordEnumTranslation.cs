@@ -8,4 +8,5 @@ public enum RecordEnumTranslation
     UseString,
     UseInteger,
     UseStringAllowInteger,
+    None,
 }

@@ -8,4 +8,5 @@ public enum RecordToJoinEmbeddingType
     InIfOne,        // Default, if only 1, embed in as object. If more than 1 convert to List.
     In,
     Out,
+    SetToSet,
 }

@@ -14,4 +14,10 @@ public enum RequestTaskFirePath
     Status,
     Fire,
     Set,
+    Default,
+    Async,
+    SyncVoid,
+    AsyncVoid,
+    Raw,
+    Direct,
 }

@@ -11,4 +11,7 @@ public enum ServiceType
     None = 0,
     Api = 1 << 0,         // 1
     Database = 1 << 1,    // 2
+    Service = 1 << 2,     // 4
+    API = Api,
+    DataBase = Database,
 };

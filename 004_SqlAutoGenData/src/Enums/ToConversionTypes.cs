@@ -62,5 +62,10 @@ public enum ToConversionTypes
     | ToHtml
     | ToMarkdown
     | ToData
-    | ToCsv
+    | ToCsv,
+    CHAR = 1 << 23,
+    String = 1 << 24,
+    Varchar = 1 << 25,
+    TableColumnsStringExtensions = 1 << 26,
+    All = (1 << 27) - 1
 };

@@ -138,7 +138,7 @@ namespace SqlAutoGen.Extensions.TypeExtensions
                 // Non-generic collections
                 TypeCollectionType.ArrayList => fullNamespace ? "System.Collections.ArrayList" : "ArrayList",
 
-                default => typeName // Default case, return the type name as is
+                _ => typeName // Default case, return the type name as is
             };
 
             // For ArrayList the element type name is discarded, because the non-generic collection

@@ -1,8 +1,6 @@
 using SqlAutoGen.Data.Enums;
 using SqlAutoGen.Data.Enums.Builder;
-using SqlAutoGen.Extensions.Classes;
 using SqlAutoGen.Parser;
-using SqlAutoGen.Extensions.DatabaseExtensions;
 using SqlAutoGen.Extensions;
 using SqlAutoGen.Data.Template.Database;
 
@@ -19,7 +17,7 @@ public static class ValueSetExtensions
 	/// </summary>
 	private static Dictionary<string, MethodType> TableMethods { get; } = new();
 
-	internal static MethodType GetValueOrDefaultMethod( string tableName ) => TableMethods.GetValueOrDefault( tableName, MethodType.All );
+	internal static MethodType GetValueOrDefaultMethod( this string tableName ) => TableMethods.GetValueOrDefault( tableName, MethodType.All );
 	
 	/// <summary>
 	/// Only the first left item of the last segment decides the result. An empty Segments list or

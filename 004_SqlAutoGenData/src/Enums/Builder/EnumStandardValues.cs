@@ -15,4 +15,5 @@ public enum EnumStandardValues
     [Description("All values combined")]
     All = NoneForZero
     | AllCombined,
+    Int = 1 << 2,                 // 4
 };

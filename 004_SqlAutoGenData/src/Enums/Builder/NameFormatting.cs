@@ -25,5 +25,9 @@ public enum NameFormatting
     /// Not Flags, so 14 and 15 are distinct values rather than combinations of the styles above.
     /// </summary>
     ValidClass = 0x000E,   // 14
-    ValidParameter = 0x000F // 15
+    ValidParameter = 0x000F, // 15
+    ScreamingCase = 16,
+    lowerCase = LowerCase,
+    upperCase = UpperCase,
+    Uppercase = UpperCase,
 };

@@ -7,4 +7,7 @@ public enum NameOrder
 {
     NameBeforeType = 1,
     NameAfterType = 2,
+    TypeBeforeName = 3,
+    singularFirst = 4,
+    Suffix = 5,
 };

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.DataAnnotations.Schema;
 using SqlAutoGen.Data.Template.Core.Components;
 
 using SqlAutoGen.Data.Enums;
 using SqlAutoGen.Datatypes.Enums;
 using SqlAutoGen.Extensions.TypeExtensions;
-using SqlAutoGen.Data.StaticTemplates.CSharp;
 using SqlAutoGen.Data.Collections.Database;
 using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
 using SqlAutoGen.Data.Template.Database;

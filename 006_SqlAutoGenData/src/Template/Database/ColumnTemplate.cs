@@ -3,9 +3,7 @@ using System.Linq;
 using SqlAutoGen.Data.Template.Core.Components;
 using SqlAutoGen.Data.Enums;
 using SqlAutoGen.Data.Enums.Builder;
-using SqlAutoGen.Data.Extensions;
 using SqlAutoGen.Extensions.StringExtensions;
-using SqlAutoGen.Data.Enums.ColumnsBuilder;
 
 using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
 

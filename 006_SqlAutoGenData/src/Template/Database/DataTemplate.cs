@@ -3,12 +3,8 @@ using SqlAutoGen.Data.Build.Database;
 using SqlAutoGen.Data.Collections.Database;
 using SqlAutoGen.Data.Template.CSharp;
 using SqlAutoGen.Data.Enums;
-using SqlAutoGen.Data.Extensions;
 using SqlAutoGen.Data.Statics;
-using SqlAutoGen.Data.StaticTemplates.CSharp;
-using SqlAutoGen.Data.StaticTemplates.Standard;
 using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
-using SqlAutoGen.Data.Template.Core.Templates.Standard;
 
 namespace SqlAutoGen.Data.Template.Database;
 /// <summary>

@@ -3,13 +3,9 @@ using SqlAutoGen.Data.Collections.Database;
 using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
 using SqlAutoGen.Data.Template.CSharp;
 using SqlAutoGen.Data.Enums;
-using SqlAutoGen.Data.Extensions;
 using SqlAutoGen.Data.Statics;
-using SqlAutoGen.Data.StaticTemplates.CSharp;
-using SqlAutoGen.Data.StaticTemplates.Standard;
 using SqlAutoGen.Data.Template.Core.Templates;
 using SqlAutoGen.Data.Build.Database;
-using SqlAutoGen.Data.Template.Core.Templates.Standard;
 using SqlAutoGen.Data.Template.Application;
 
 namespace SqlAutoGen.Data.Template.Database;

@@ -15,6 +15,10 @@ namespace SqlAutoGen.Data.Template.Database
             PropertyDefault = propDefault;
             ConstructorDefault = constructorDefault;
         }
+        /// <summary>
+        /// A plain string column.
+        /// </summary>
+        public TypeTemplate() : this(ColumnType.String, "string", "string.Empty", "\"\"") { }
         public ColumnType Type { get; set; }
         public string TypeString { get; set; }
         public string PropertyDefault { get; set; }

@@ -102,4 +102,7 @@ public enum TypeCollectionType
     BlockingCollection_Generic,         // Not Well Known
     ReadOnlyDictionary_Generic,
     ReadOnlyList_Generic,               // Not Well Known
+    GenericQueue = Queue_Generic,
+    GenericStack = Stack_Generic,
+    MultidimensionalArray = MultiDimensionalArray,
 }

@@ -54,5 +54,6 @@ public enum PropertyDataType
     /// Read-only values where the ID represents a value of an enum.
     /// </summary>
     [Description("Read-only values where the ID represents a value of an enum.")]
-    Enum
+    Enum,
+    Standard
 }

@@ -1,99 +1,86 @@
 using System;
 using System.Collections.Generic;
+using SqlAutoGen.Builder.CSharp;
 using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
 
 namespace SqlAutoGen.Data.Template.Core.Builder;
 
 /// <summary>
-/// Every member here is an empty body: void methods do nothing and each ICodeBuilder method returns
-/// null, so a chained call such as AppendLine(...).Append(...) throws a NullReferenceException on
-/// the second call.
+/// The <see cref="CSharpBuilder"/> behind <see cref="ICodeBuilder"/>: each member writes through it
+/// and returns this builder, so calls chain.
 /// </summary>
-public class BaseCodeBuilder : ICodeBuilder
+public class BaseCodeBuilder : CSharpBuilder, ICodeBuilder
 {
-    public bool IsFirstMember { get; set; }
+    public new string Indent => base.Indent;
 
-    /// <summary>
-    /// Indent and IndentLevel have getters only and no initializer, so they stay null and 0 for
-    /// every instance.
-    /// </summary>
-    public string Indent { get; }
+    public new int IndentLevel => base.IndentLevel;
 
-    public int IndentLevel { get; }
+    public new int Length { get => base.Length; set => base.Length = value; }
 
-    public int Length { get; set; }
-
-    public void Clear()
+    public new ICodeBuilder AppendLine(string line = "")
     {
+        base.AppendLine(line);
+        return this;
     }
 
-    public void Reset(int indentLevel = -1)
+    public new ICodeBuilder Append(string stringToAppend)
     {
+        base.Append(stringToAppend);
+        return this;
     }
 
-    public void RemoveLastComma(bool withSpace = true)
+    public new ICodeBuilder IncreaseIndent(int indentLevel = 1)
     {
+        base.IncreaseIndent(indentLevel);
+        return this;
     }
 
-    public void Remove(int startIndex, int length)
+    public new ICodeBuilder DecreaseIndent(int indentLevel = 1)
     {
+        base.DecreaseIndent(indentLevel);
+        return this;
     }
 
-    public ICodeBuilder AppendLine(string line = "")
+    public new ICodeBuilder OpenBracket(char bracket = '{')
     {
-        // The null-forgiving operator only silences the nullable warning; callers still receive
-        // null at run time.
-        return null!;
+        base.OpenBracket(bracket);
+        return this;
     }
 
-    public ICodeBuilder Append(string stringToAppend)
+    public new ICodeBuilder CloseBracket(char bracket = '}')
     {
-        return null!;
+        base.CloseBracket(bracket);
+        return this;
     }
 
-    public ICodeBuilder IncreaseIndent(int indentLevel = 1)
+    public new ICodeBuilder CloseBracketEnd(char bracket = '}', string appendix = ";")
     {
-        return null!;
+        base.CloseBracketEnd(bracket, appendix);
+        return this;
     }
 
-    public ICodeBuilder DecreaseIndent(int indentLevel = 1)
+    public new ICodeBuilder StartScope(bool appendNewLineBefore = false)
     {
-        return null!;
+        base.StartScope(appendNewLineBefore);
+        return this;
     }
 
-    public ICodeBuilder OpenBracket(char bracket = '{')
+    public new ICodeBuilder EndScope(char bracket = '}', bool appendNewLineAfter = false)
     {
-        return null!;
-    }
-
-    public ICodeBuilder CloseBracket(char bracket = '}')
-    {
-        return null!;
-    }
-
-    public ICodeBuilder CloseBracketEnd(char bracket = '}', string appendix = ";")
-    {
-        return null!;
-    }
-
-    public ICodeBuilder StartScope(bool appendNewLineBefore = false)
-    {
-        return null!;
-    }
-
-    public ICodeBuilder EndScope(char bracket = '}', bool appendNewLineAfter = false)
-    {
-        return null!;
+        base.EndScope(bracket, appendNewLineAfter);
+        return this;
     }
 
     public ICodeBuilder AppendImports(IEnumerable<string> directives)
     {
-        return null!;
+        AppendLines(directives);
+        return this;
     }
 
     public ICodeBuilder AppendLibraryScope(string namespaceName, Action namespaceContent)
     {
-        return null!;
+        AppendNamespace(namespaceName, namespaceContent);
+        return this;
     }
 
     /// <summary>
@@ -101,95 +88,113 @@ public class BaseCodeBuilder : ICodeBuilder
     /// </summary>
     public ICodeBuilder AppendClass(string classPrefix, string className, Action classContent, Action classBaseContent = null!, string classBaseName = "", string classBaseParameter = "", bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendClass(className, classContent, classPrefix, classBaseContent, classBaseName, classBaseParameter, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendProperty(string prefix, string type, string name, string defaultValue)
+    public new ICodeBuilder AppendProperty(string prefix, string type, string name, string defaultValue)
     {
-        return null!;
+        base.AppendProperty(prefix, type, name, defaultValue);
+        return this;
     }
 
     public ICodeBuilder AppendMethod(string prefix, string returnType, string methodName, string parameters, Action methodBody, bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendMethod(returnType, methodName, parameters, methodBody, prefix, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendForeachLoop(string itemName, string collectionName, Action loopBody, string itemType = "var", bool appendNewLineAfter = false)
+    public new ICodeBuilder AppendForeachLoop(string itemName, string collectionName, Action loopBody, string itemType = "var", bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendForeachLoop(itemName, collectionName, loopBody, itemType, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendForLoopIterate(string endCondition, Action loopBody, string iteratorType = "int", string startValue = "0", string iteratorName = "i", string increment = "++", bool appendNewLineAfter = false)
+    public new ICodeBuilder AppendForLoopIterate(string endCondition, Action loopBody, string iteratorType = "int", string startValue = "0", string iteratorName = "i", string increment = "++", bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendForLoopIterate(endCondition, loopBody, iteratorType, startValue, iteratorName, increment, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendWhileLoop(string whileCondition, Action whileBlock, bool appendNewLineAfter = false)
+    public new ICodeBuilder AppendWhileLoop(string whileCondition, Action whileBlock, bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendWhileLoop(whileCondition, whileBlock, appendNewLineAfter);
+        return this;
     }
 
     /// <summary>
     /// elseIfBlocks and elseBlock default to null, so omitting them passes null rather than an
     /// empty dictionary or a no-op action.
     /// </summary>
-    public ICodeBuilder AppendIfElse(string ifCondition, Action ifBlock, Dictionary<string, Action> elseIfBlocks = null!, Action elseBlock = null!, bool appendNewLineAfter = false)
+    public new ICodeBuilder AppendIfElse(string ifCondition, Action ifBlock, Dictionary<string, Action> elseIfBlocks = null!, Action elseBlock = null!, bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendIfElse(ifCondition, ifBlock, elseIfBlocks, elseBlock, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendTryCatchMulti(Action tryBlock, Dictionary<string, Action> catchBlocks, Action finallyBlock = null!, bool appendNewLineAfter = false)
+    public new ICodeBuilder AppendTryCatchMulti(Action tryBlock, Dictionary<string, Action> catchBlocks, Action finallyBlock = null!, bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendTryCatchMulti(tryBlock, catchBlocks, finallyBlock, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendTryCatch(Action tryBlock, Action catchBlock, string exceptionType = "System.Exception", string exceptionVariable = "ex", bool appendNewLineAfter = false)
+    public new ICodeBuilder AppendTryCatch(Action tryBlock, Action catchBlock, string exceptionType = "System.Exception", string exceptionVariable = "ex", bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendTryCatch(tryBlock, catchBlock, exceptionType, exceptionVariable, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendSwitchStatement(string switchExpression, Dictionary<string, Action> caseBlocks, Action defaultBlock = null!, bool appendNewLineAfter = false)
+    public new ICodeBuilder AppendSwitchStatement(string switchExpression, Dictionary<string, Action> caseBlocks, Action defaultBlock = null!, bool appendNewLineAfter = false)
     {
-        return null!;
+        base.AppendSwitchStatement(switchExpression, caseBlocks, defaultBlock, appendNewLineAfter);
+        return this;
     }
 
-    public ICodeBuilder AppendFormat(string format, params object[] args)
+    public new ICodeBuilder AppendFormat(string format, params object[] args)
     {
-        return null!;
+        base.AppendFormat(format, args);
+        return this;
     }
 
-    public ICodeBuilder AppendFormattedLine(string format, params object[] args)
+    public new ICodeBuilder AppendFormattedLine(string format, params object[] args)
     {
-        return null!;
+        base.AppendFormattedLine(format, args);
+        return this;
     }
 
-    public ICodeBuilder AppendLines(IEnumerable<string> lines)
+    public new ICodeBuilder AppendLines(IEnumerable<string> lines)
     {
-        return null!;
+        base.AppendLines(lines);
+        return this;
     }
 
-    public ICodeBuilder AppendEventAdd(string className, string parameter, Action eventBody)
+    public new ICodeBuilder AppendEventAdd(string className, string parameter, Action eventBody)
     {
-        return null!;
+        base.AppendEventAdd(className, parameter, eventBody);
+        return this;
     }
 
     public ICodeBuilder AppendProperties(string prefix, Dictionary<string, string> properties)
     {
-        return null!;
+        base.AppendProperties(properties, prefix);
+        return this;
     }
 
-    public ICodeBuilder AppendLogInfo(string message)
+    public new ICodeBuilder AppendLogInfo(string message)
     {
-        return null!;
+        base.AppendLogInfo(message);
+        return this;
     }
 
-    public ICodeBuilder AppendLogWarning(string message)
+    public new ICodeBuilder AppendLogWarning(string message)
     {
-        return null!;
+        base.AppendLogWarning(message);
+        return this;
     }
 
-    public ICodeBuilder AppendLogError(string message)
+    public new ICodeBuilder AppendLogError(string message)
     {
-        return null!;
+        base.AppendLogError(message);
+        return this;
     }
 }

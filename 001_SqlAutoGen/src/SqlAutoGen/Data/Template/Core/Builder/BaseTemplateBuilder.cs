@@ -5,7 +5,6 @@ using SqlAutoGen.Data.Statics;
 using SqlAutoGen.Data.Template.Core.Interfaces.Builder;
 using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
 using SqlAutoGen.Data.Template.Core.Templates;
-using SqlAutoGen.Data.Template.Core.Templates.Fundamentals;
 using SqlAutoGen.Data.Template.Core.Templates.Utils;
 
 namespace SqlAutoGen.Data.Template.Core.Builder;
@@ -20,8 +19,7 @@ public abstract class BaseTemplateBuilder<TTemplate, TBuilder> : ITemplateBuilde
     where TBuilder : ICodeBuilder, new()
 {
     /// <summary>
-    /// Every header line is written into this builder, yet nothing here reads its text back out;
-    /// Concat returns ToString() of this builder object instead.
+    /// Every header line is written into this builder; Concat returns its text.
     /// </summary>
     private TBuilder _builder;
 
@@ -419,6 +417,6 @@ public abstract class BaseTemplateBuilder<TTemplate, TBuilder> : ITemplateBuilde
         // Each call appends the header again, so calling Concat twice writes it twice.
         AppendHeader();
 
-        return ToString()!;
+        return _builder.ToString()!;
     }
 }

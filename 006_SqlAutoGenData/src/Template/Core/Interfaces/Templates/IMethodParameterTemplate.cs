@@ -1,0 +1,9 @@
+namespace SqlAutoGen.Data.Template.Core.Interfaces.Templates
+{
+    /// <summary>
+    /// One parameter of a method.
+    /// </summary>
+    public interface IMethodParameterTemplate
+    {
+    }
+}
