@@ -163,6 +163,7 @@ namespace SqlAutoGen.Validators
         {
             if (!programCollect.Ip.IsIp())
                 programCollect.Ip = "0.0.0.0";
+            apiTemplate.Ip = programCollect.Ip;
         }
         /// <summary>
         /// Processes and validates all method configurations, resolving duplicate commands.

@@ -148,8 +148,8 @@ public class SchemaValidator
     {
         var receivedTables = databaseCollect.TablesCollected.ToList();
         var tableTemplates = receivedTables.Where(x => x.TableType == TableType.Table).ToList();
-        // Tables of type Other are treated as lookup lists just like QueryTable.
-        var queryTable = receivedTables.Where(x => x.TableType == TableType.QueryTable || x.TableType == TableType.Other).ToList();
+        // Tables of type Other, Enum and Type are treated as lookup lists just like QueryTable.
+        var queryTable = receivedTables.Where(x => x.TableType is TableType.QueryTable or TableType.Other or TableType.Enum or TableType.Type).ToList();
         var tableEnums = new List<EnumTemplate>();
         var processedTableTemplates = new List<TableCollect>();
         var existingTableNames = new HashSet<string>();
@@ -406,14 +406,15 @@ public class SchemaValidator
                 var findIndex = databaseTables.FindIndex(x => x.Table.Name.ToString() == column.Column.Name.ToString());
                 if (findIndex < 0) continue;
 
+                // The JoinId column is skipped. The first reference still gets its back-reference
+                // through its Entity column.
+                if (column.DataType == ColumnDataType.JoinId) continue;
+
                 // The key "LinkTable.Column" keeps a pair from adding the same Array property
                 // twice.
                 if (!processedQueryTables2.Add(queryTable.Table.Name + "." + column.Column.Name)) continue;
 
                 var columnDataType = ColumnDataType.Array;
-                // The JoinId column is skipped. The first reference still gets its back-reference
-                // through its Entity column.
-                if (column.DataType == ColumnDataType.JoinId) continue;
 
                 var objectCollect = new ColumnCollect(queryTable.Table.Name.ToString(), "", column.Column.Name.ToString(),
                     PropertyOptions.None, columnDataType);

@@ -40,6 +40,7 @@ namespace SqlAutoGen.Data.Template.Database
             // The list is stored by reference, so later changes by the caller show up in
             // TableColumns.
             TableColumns = additionalParameters;
+            Properties = additionalParameters;
             DbMethods = requestType;
             ApiRequests = methodsTypes;
             MaxRecursion = maxRecursion;
@@ -58,7 +59,7 @@ namespace SqlAutoGen.Data.Template.Database
         public TypeReferenceTemplate Table { get; set; }
         public TypeReferenceTemplate Type { get; }
         /// <summary>
-        /// Never set in the constructor, so it stays null until a caller assigns it.
+        /// The same list as TableColumns.
         /// </summary>
         public IList<ColumnTemplate> Properties { get; set; }
 
