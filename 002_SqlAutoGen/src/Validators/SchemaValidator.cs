@@ -200,7 +200,6 @@ public class SchemaValidator
         // dropped from the schema that later steps see.
         databaseCollect.TablesCollected.Clear();
         databaseCollect.TablesCollected.AddRange(processedTableTemplates);
-        databaseCollect.TablesCollected.AddRange(newTables);
         return tableEnums;
     }
 
