@@ -121,6 +121,11 @@ public class GeneratorTests
                 private static string ping(string name) => "hello " + name;
                 private static int Twice(int value) => value * 2;
                 private static int Add(int a, int b) => a + b;
+                public static class IModel
+                {
+                    public static string Hello() => "hi";
+                    private static string Secret() => "s";
+                }
             }
             """);
 
@@ -131,6 +136,8 @@ public class GeneratorTests
         Assert.Equal("pong", consumer.Run("Demo.StoreApp", "ping"));
         Assert.Equal("hello Ada", consumer.Run("Demo.StoreApp", "PING-1", "Ada"));
         Assert.Equal("42", consumer.Run("Demo.StoreApp", "TWICE", "21"));
+        Assert.Equal("hi", consumer.Run("Demo.StoreApp", "HELLO"));
+        Assert.Null(consumer.Run("Demo.StoreApp", "SECRET"));
         Assert.Null(consumer.Run("Demo.StoreApp", "ADD", "1"));
         Assert.Null(consumer.Run("Demo.StoreApp", "UNKNOWN"));
     }
