@@ -17,15 +17,14 @@ internal sealed class Consumer
 
     public Consumer(string source, params MetadataReference[] references)
     {
-        Input = Compile("Consumer", source, references);
-        var driver = CSharpGeneratorDriver.Create(new SqlAutoGenGenerator()).RunGeneratorsAndUpdateCompilation(Input, out var output, out _);
+        var input = Compile("Consumer", source, references);
+        var driver = CSharpGeneratorDriver.Create(new SqlAutoGenGenerator()).RunGeneratorsAndUpdateCompilation(input, out var output, out _);
         Output = output;
         Sources = driver.GetRunResult().Results[0].GeneratedSources.ToDictionary(x => x.HintName, x => x.SourceText.ToString());
         var errors = Output.GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Error).Select(x => x.ToString()).ToList();
         Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
     }
 
-    public Compilation Input { get; }
     public Compilation Output { get; }
     public Dictionary<string, string> Sources { get; }
 

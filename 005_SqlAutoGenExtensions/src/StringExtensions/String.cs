@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using SqlAutoGen.Data.Enums.Builder;
+using SqlAutoGen.Extensions.EnumExtensions;
 
 namespace SqlAutoGen.Extensions.StringExtensions
 {
@@ -98,7 +99,7 @@ namespace SqlAutoGen.Extensions.StringExtensions
         /// </summary>
         public static string RemoveSpecialCharacters(this string input)
         {
-            return new string((input ?? string.Empty).Where(char.IsLetterOrDigit).ToArray());
+            return Flags.RemoveSpecialCharacters(input);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using SqlAutoGen.Data.Enums.Builder;
+using SqlAutoGen.Extensions.StringExtensions;
 
 namespace SqlAutoGen.Extensions.TypeExtensions
 {
@@ -43,8 +44,8 @@ namespace SqlAutoGen.Extensions.TypeExtensions
                 NameFormatting.AllUpperKebabCase => Join("-", (w, _) => w.ToUpperInvariant()),
                 NameFormatting.LowerCase => input.ToLowerInvariant(),
                 NameFormatting.UpperCase => input.ToUpperInvariant(),
-                NameFormatting.RemoveSpecial => new string(input.Where(char.IsLetterOrDigit).ToArray()),
-                NameFormatting.RemoveSpecialAndNumbers => new string(input.Where(char.IsLetter).ToArray()),
+                NameFormatting.RemoveSpecial => input.RemoveSpecialCharacters(),
+                NameFormatting.RemoveSpecialAndNumbers => input.RemoveSpecialCharactersAndNumbers(),
                 NameFormatting.ValidClass => NoLeadingDigit(Join("", (w, _) => Cap(w))),
                 NameFormatting.ValidParameter => NoLeadingDigit(Join("", (w, i) => i == 0 ? w.ToLowerInvariant() : Cap(w))),
                 _ => input

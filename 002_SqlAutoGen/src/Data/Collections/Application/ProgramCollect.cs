@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using SqlAutoGen.Data.Enums;
 using SqlAutoGen.Data.Template.Application;
 using SqlAutoGen.Parser;
