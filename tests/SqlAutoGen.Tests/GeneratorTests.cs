@@ -75,6 +75,7 @@ public class GeneratorTests
         Assert.Equal(typeof(List<>).MakeGenericType(tags), Property("Post", "Tags"));
         Assert.Equal(typeof(List<>).MakeGenericType(tags), Property("Comment", "Tags"));
 
+        Assert.Empty(consumer.Output.GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Warning && x.Location.SourceTree!.FilePath.EndsWith(".g.cs")));
         var user = SqlAutoGenGenerator.CreateDatabase(consumer.Symbol("Demo.ShopDb"), consumer.Output).Tables["User"];
         Assert.Equal(["Email"], user.PropertyChecks);
         Assert.Equal(["Password"], user.PropertyChecksHash);
@@ -114,7 +115,7 @@ public class GeneratorTests
     {
         var consumer = new Consumer(Shop + """
 
-            [ProgramCreate("{app.Store: SingleInstance; ip.300.1.1.1=5000; db.ShopDb; api.Orders}")]
+            [ProgramCreate("{app.Store: SingleInstance, Bogus; ip.300.1.1.1=5000; db.ShopDb; api.Orders}")]
             public partial class StoreApp
             {
                 private static string Ping() => "pong";
@@ -130,6 +131,7 @@ public class GeneratorTests
             """);
 
         Assert.Equal("Store", consumer.Constant("Demo.StoreApp", "ProgramName"));
+        Assert.Equal("SingleInstance", consumer.Constant("Demo.StoreApp", "Options"));
         Assert.Equal("0.0.0.0", consumer.Constant("Demo.StoreApp", "Ip"));
         Assert.Equal(5000, consumer.Constant("Demo.StoreApp", "Port"));
         Assert.Equal(new[] { "Demo.Orders", "Demo.ShopDb" }, consumer.Constant("Demo.StoreApp", "Services"));

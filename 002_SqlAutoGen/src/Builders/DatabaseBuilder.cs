@@ -66,8 +66,8 @@ public class DatabaseBuilder(DatabaseTemplate template) : GeneratedFileBuilder
                 break;
         }
 
-        var initializer = string.IsNullOrWhiteSpace(column.Default.PropertyDefault) ? string.Empty : $" = {column.Default.PropertyDefault};";
-        return $"public {type} {name} {{ get; set; }}{initializer}";
+        var initializer = string.IsNullOrWhiteSpace(column.Default.PropertyDefault) ? "default!" : column.Default.PropertyDefault;
+        return $"public {type} {name} {{ get; set; }} = {initializer};";
     }
 
     private void AppendEnum(EnumTemplate enumTemplate)
