@@ -75,7 +75,7 @@ public class GeneratorTests
         Assert.Equal(typeof(List<>).MakeGenericType(tags), Property("Post", "Tags"));
         Assert.Equal(typeof(List<>).MakeGenericType(tags), Property("Comment", "Tags"));
 
-        Assert.Empty(consumer.Output.GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Warning && x.Location.SourceTree!.FilePath.EndsWith(".g.cs")));
+        Assert.Empty(consumer.Output.GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Warning && x.Location.SourceTree?.FilePath.EndsWith(".g.cs") == true));
         var user = SqlAutoGenGenerator.CreateDatabase(consumer.Symbol("Demo.ShopDb"), consumer.Output).Tables["User"];
         Assert.Equal(["Email"], user.PropertyChecks);
         Assert.Equal(["Password"], user.PropertyChecksHash);

@@ -5,8 +5,8 @@ using SqlAutoGen.Data.Template.Application;
 namespace SqlAutoGen.Builders;
 
 /// <summary>
-/// Writes a program class: constants for its name, options, ip and port, the full names of its services,
-/// and Run over its commands.
+/// Writes a program class: constants for its name, options, ip and port, the full names of its
+/// services, and Run over its commands.
 /// </summary>
 public class ProgramBuilder(ProgramTemplate template, string className) : GeneratedFileBuilder
 {
