@@ -62,8 +62,6 @@ public class SqlAutoGenGenerator : IIncrementalGenerator
         var (tables, enums) = new SchemaValidator().Validate(collect);
         var database = new DatabaseTemplate(collect.Name, collect.Namespace)
         {
-            Name = collect.Name,
-            Namespace = collect.Namespace,
             DatabaseName = collect.DatabaseName,
             DatabasePath = collect.DatabasePath,
             Options = collect.Options,

@@ -352,7 +352,7 @@ public partial class CSharpBuilder
         var taskCommandGiven = string.Empty;
         if (!string.IsNullOrWhiteSpace(taskCommand))
         {
-            taskCommandGiven = $".{taskCommand}";
+            taskCommandGiven = $".{taskCommand}()";
         }
 
         var cancellationTokenString = string.Empty;
@@ -776,17 +776,17 @@ public partial class CSharpBuilder
     /// <returns>A <see cref="CSharpBuilder"/> with an appended raw string.</returns>
     public CSharpBuilder AppendRawString(string rawString, string prefix, string appendix)
     {
-        // Backslashes are doubled first. Sequences of backslash and quote are then turned into a
-        // plain quote, and every quote gets a backslash. The input a"b becomes a\"b.
-        var strToAppend = rawString.Replace("\\", "\\\\").Replace(@"\""", "\"").Replace("\"", "\\\"");
+        // Backslashes are doubled first, then every quote gets a backslash. The input a"b becomes
+        // a\"b.
+        var strToAppend = rawString.Replace("\\", "\\\\").Replace("\"", "\\\"");
 
         // Text containing a line feed is written as a triple-quoted raw literal, one source line
-        // per input line. A carriage return stays at the end of its line.
+        // per input line, without escapes. A carriage return stays at the end of its line.
         if (strToAppend.Contains('\n'))
         {
             AppendLine(prefix + "\"\"\"");
 
-            foreach (var line in strToAppend.Split('\n'))
+            foreach (var line in rawString.Split('\n'))
             {
                 AppendLine(line);
             }

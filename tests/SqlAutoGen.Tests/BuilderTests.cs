@@ -1,3 +1,5 @@
+using Microsoft.CodeAnalysis.CSharp;
+using Microsoft.CodeAnalysis.CSharp.Syntax;
 using SqlAutoGen.Builder.CSharp;
 using SqlAutoGen.Data.Template.Core.Builder;
 using SqlAutoGen.Data.Template.Core.Components;
@@ -20,6 +22,12 @@ public class BuilderTests
                 AppendProperty("public", "int", "Age", "0");
                 AppendMethod("int", "Next", "", () => AppendLine("return Age + 1;"));
             }));
+            return ToString();
+        }
+
+        public string WriteTask()
+        {
+            AppendTaskRun(() => AppendLine("Work();"), "ct", "Wait");
             return ToString();
         }
     }
@@ -52,6 +60,12 @@ public class BuilderTests
             """;
 
         Assert.Equal(expected.ReplaceLineEndings(), new ClassWriter().Write().ReplaceLineEndings());
+        Assert.EndsWith("},ct).Wait();", new ClassWriter().WriteTask());
+        foreach (var text in new[] { "say \\\"hi\\\"", "line \"one\" \\\nline two" })
+        {
+            var literal = new ClassWriter().AppendRawString(text, "", "").ToString();
+            Assert.Equal(text, ((LiteralExpressionSyntax)SyntaxFactory.ParseExpression(literal)).Token.ValueText.ReplaceLineEndings("\n"));
+        }
     }
 
     [Fact]

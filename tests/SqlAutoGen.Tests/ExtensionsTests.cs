@@ -19,6 +19,8 @@ public class ExtensionsTests
         Assert.Equal(DatabaseOptions.None, "Api, Nope".StringToFlag<DatabaseOptions>());
         Assert.Equal(RecordEnumTranslation.UseInteger, "use-integer".StringToEnum(RecordEnumTranslation.UseString));
         Assert.Equal(RecordEnumTranslation.UseString, "nope".StringToEnum(RecordEnumTranslation.UseString));
+        Assert.Equal(TypeCollectionType.Queue_Generic, "queue_generic".StringToEnum(TypeCollectionType.None));
+        Assert.Equal((ProgramType)(-2), "-2".StringToEnum(ProgramType.None));
     }
 
     [Fact]

@@ -88,15 +88,19 @@ public class RulesTests
                 D,
                 [Description("Eee")]
                 E2,
+                F = 0x10, // Eff
+                G = F << 1,
+                H = B | G,
             }
             """).GetRoot().DescendantNodes().OfType<EnumDeclarationSyntax>().Single();
 
         var values = declaration.ExtractEnumValues();
 
-        Assert.Equal([("A", "1"), ("B", "2"), ("C", "0"), ("D", "3"), ("E2", "4")], values.Select(x => (x.Name, x.Prefix)));
+        Assert.Equal([("A", "1"), ("B", "2"), ("C", "0"), ("D", "1"), ("E2", "2"), ("F", "16"), ("G", "32"), ("H", "34")], values.Select(x => (x.Name, x.Prefix)));
         Assert.Equal("Cee", values[2].Value);
         Assert.Equal("Eee", values[4].Value);
         Assert.Equal("", values[1].Value);
+        Assert.Equal("Eff", values[5].Value);
     }
 
     [Fact]
@@ -119,6 +123,7 @@ public class RulesTests
         Assert.Equal("x => x.Email == email", crud.FirstOrDefaultEquals);
         Assert.Equal("x => x.Password == password", crud.FirstOrDefaultEqualsHash);
         Assert.Equal("string title", database.Tables["Role"].Crud.MethodParameters);
+        Assert.Equal(["Role", "User.Role"], crud.Joined.SimpleEntityTables.Keys);
         Assert.Equal(("Plain", "data", DatabaseOptions.Default, ToConversionTypes.None), (database.DatabaseName, database.DatabasePath, database.Options, database.ToConversions));
     }
 

@@ -160,10 +160,8 @@ public class ProgramCollector
         foreach (var attribute in classSymbol.GetAttributes())
         {
 
-            // An attribute whose class cannot be resolved is processed like a program attribute,
-            // even after one has already been found.
-            if (attribute.AttributeClass is null
-                || (!foundProgram && attribute.AttributeClass.Name == programCreateAttributeName))
+            // Only the first program attribute is processed.
+            if (!foundProgram && attribute.AttributeClass?.Name == programCreateAttributeName)
             {
                 CollectProgramCreateAttribute(attribute);
                 foundProgram = true;

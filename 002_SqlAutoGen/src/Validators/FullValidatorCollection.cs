@@ -41,8 +41,8 @@ namespace SqlAutoGen.Validators
         /// <returns>True if validation succeeds; otherwise false.</returns>
         public bool Validate()
         {
-            // Clear holds no state and changes nothing, so each call to Validate depends only on
-            // what programCollect holds at that moment.
+            // Clear holds no state and changes nothing; each call to Validate replaces the
+            // template's lists and flags from what programCollect holds at that moment.
             Clear();
 
             return ProcessProgram();
@@ -120,6 +120,8 @@ namespace SqlAutoGen.Validators
         {
             List<ServiceTemplate> apiServices = [];
             List<ServiceTemplate> consoleServices = [];
+            apiTemplate.HasApiDatabase = false;
+            apiTemplate.HasConsoleDatabase = false;
             // A service whose Type has both the API and DataBase flags goes into both lists and
             // sets both Has flags.
             foreach (ServiceCollect service in programCollect.Services)
@@ -136,18 +138,11 @@ namespace SqlAutoGen.Validators
                         consoleServices.Add(serviceTemplate);
                     }
                 }
-            // If no valid API service is found, the existing ApiServices list is left as it was,
-            // not emptied; the same holds for the console list below.
-            if (apiServices.Any())
-            {
-                apiTemplate.ApiServices.Clear();
-                apiTemplate.ApiServices.AddRange(apiServices);
-            }
-            if (consoleServices.Any())
-            {
-                apiTemplate.ConsoleDatabaseServices.Clear();
-                apiTemplate.ConsoleDatabaseServices.AddRange(consoleServices);
-            }
+            // Both lists are always replaced, so they end up empty when no service is valid.
+            apiTemplate.ApiServices.Clear();
+            apiTemplate.ApiServices.AddRange(apiServices);
+            apiTemplate.ConsoleDatabaseServices.Clear();
+            apiTemplate.ConsoleDatabaseServices.AddRange(consoleServices);
         }
         /// <summary>
         /// Clears validation state.
@@ -185,7 +180,7 @@ namespace SqlAutoGen.Validators
                     buildMethod.Add(methodTemplate);
                 }
 
-            // Unlike the service lists, Methods is always replaced, so it ends up empty when no
+            // Like the service lists, Methods is always replaced, so it ends up empty when no
             // method is valid.
             apiTemplate.Methods.Clear();
             apiTemplate.Methods.AddRange(buildMethod);

@@ -16,10 +16,11 @@ namespace SqlAutoGen.Extensions.EnumExtensions
         /// <returns>A string with special characters removed.</returns>
         public static string RemoveSpecialCharacters(string input)
         {
-            // Keeps only letters and digits, so '-' is dropped and "-5" becomes "5"; null and
-            // empty both give an empty string.
+            // Keeps letters, digits, '_' and a leading '-', so "Queue_Generic" and "-5" stay
+            // whole while "use-integer" becomes "useinteger"; null and empty both give an empty
+            // string.
             return !string.IsNullOrEmpty(input)
-              ? new string(input.Where(char.IsLetterOrDigit).ToArray())
+              ? new string(input.Trim().Where((c, i) => char.IsLetterOrDigit(c) || c == '_' || (c == '-' && i == 0)).ToArray())
               : string.Empty;
         }
 
@@ -84,8 +85,7 @@ namespace SqlAutoGen.Extensions.EnumExtensions
                 return results;
             }
 
-            // Each piece has non-alphanumeric characters removed, so negative numbers lose their
-            // sign.
+            // Each piece has other characters than letters, digits, '_' and a leading '-' removed.
             var values = ParseEnumString(enumString, delimiters);
 
             foreach (var value in values)

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using SqlAutoGen.Data.Enums.Builder;
-using SqlAutoGen.Extensions.EnumExtensions;
 
 namespace SqlAutoGen.Extensions.StringExtensions
 {
@@ -99,7 +98,7 @@ namespace SqlAutoGen.Extensions.StringExtensions
         /// </summary>
         public static string RemoveSpecialCharacters(this string input)
         {
-            return Flags.RemoveSpecialCharacters(input);
+            return new string((input ?? string.Empty).Where(char.IsLetterOrDigit).ToArray());
         }
 
         /// <summary>

@@ -228,6 +228,12 @@ namespace SqlAutoGen.Extensions.TypeExtensions
                     return typeString;
                 }
 
+                // A short name with type arguments, such as "Queue<int>", is the generic collection.
+                if (!string.IsNullOrEmpty(genericArgs) && collectionTypeMap.ContainsKey("System.Collections.Generic." + typeName))
+                {
+                    typeName = "System.Collections.Generic." + typeName;
+                }
+
                 // Check for direct match with the collection type map
                 if (collectionTypeMap.TryGetValue(typeName, out isCollection))
                 {

@@ -234,7 +234,7 @@ namespace SqlAutoGen.Data.Statics
                 },
                 {
                     "byte",
-                    CreateTypeTemplate(ColumnType.Byte, "byte", "null", "default")
+                    CreateTypeTemplate(ColumnType.Byte, "byte", "0", "default")
                 },
                 {
                     "byte[]",

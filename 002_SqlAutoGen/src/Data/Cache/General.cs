@@ -143,9 +143,8 @@ namespace SqlAutoGen.Data.Cache
             if (string.IsNullOrWhiteSpace(getFileContent))
                 return;
 
-            // The count of 1 makes Split return at most one element, the whole trimmed-of-nothing
-            // content, so lines[0] can still contain later lines.
-            string[] lines = getFileContent.Split("\n", 1, StringSplitOptions.RemoveEmptyEntries);
+            // The count of 2 splits off the first line only; lines[0] holds no later lines.
+            string[] lines = getFileContent.Split("\n", 2, StringSplitOptions.RemoveEmptyEntries);
             // The length check follows from the split options even though the whitespace check
             // above already returns on blank content.
             if (lines.Length == 0)

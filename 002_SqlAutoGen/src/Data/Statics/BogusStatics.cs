@@ -95,7 +95,7 @@ namespace SqlAutoGen.Data.Statics
 
             ["addresscity"] = "faker.Address.City({0})",
             ["addresszipcode"] = "faker.Address.ZipCode({0})",
-            ["addresstate"] = "faker.Address.State({0})"
+            ["addressstate"] = "faker.Address.State({0})"
         };
         /// <summary>
         /// Dictionary containing Bogus faker format string templates for standard single-value fields.
@@ -236,18 +236,18 @@ namespace SqlAutoGen.Data.Statics
 
             // Date
             ["past"] = "faker.Date.Past().ToOADate()",
-            ["pastoffset"] = "faker.Date.PastOffset().ToOADate()",
+            ["pastoffset"] = "faker.Date.PastOffset().DateTime.ToOADate()",
             ["soon"] = "faker.Date.Soon().ToOADate()",
-            ["soonoffset"] = "faker.Date.SoonOffset().ToOADate()",
+            ["soonoffset"] = "faker.Date.SoonOffset().DateTime.ToOADate()",
             ["future"] = "faker.Date.Future().ToOADate()",
-            ["futureoffset"] = "faker.Date.FutureOffset().ToOADate()",
+            ["futureoffset"] = "faker.Date.FutureOffset().DateTime.ToOADate()",
             ["between"] = "faker.Date.Between(DateTime.Now.AddYears(-2), DateTime.Now).ToOADate()",
-            ["betweenoffset"] = "faker.Date.BetweenOffset(DateTimeOffset.Now.AddYears(-2), DateTimeOffset.Now).ToOADate()",
+            ["betweenoffset"] = "faker.Date.BetweenOffset(DateTimeOffset.Now.AddYears(-2), DateTimeOffset.Now).DateTime.ToOADate()",
             ["recent"] = "faker.Date.Recent().ToOADate()",
-            ["recentoffset"] = "faker.Date.RecentOffset().ToOADate()",
-            ["timespan"] = "faker.Date.Timespan().ToOADate()",
-            ["month"] = "faker.Date.Month().ToOADate()",
-            ["weekday"] = "faker.Date.Weekday().ToOADate()",
+            ["recentoffset"] = "faker.Date.RecentOffset().DateTime.ToOADate()",
+            ["timespan"] = "faker.Date.Timespan().TotalDays",
+            ["month"] = "faker.Date.Month()",
+            ["weekday"] = "faker.Date.Weekday()",
             ["timezonestring"] = "faker.Date.TimeZoneString()",
 
             // Company
@@ -312,39 +312,39 @@ namespace SqlAutoGen.Data.Statics
             ["currencysymbol"] = "faker.Finance.Currency().Symbol",
             ["creditcardexpiry"] = "faker.Finance.CreditCardExpiry()",
             ["dateofbirth"] = "faker.Date.Past(50).ToOADate()",
-            ["height"] = "faker.Random.Double(1.5, 2.5).ToString('0.00') + ' m'",
+            ["height"] = "faker.Random.Double(1.5, 2.5).ToString(\"0.00\") + \" m\"",
             ["width"] = "faker.Random.Int(min: 1, max: 100000)",
             ["createdate"] = "faker.Date.Recent(30).ToOADate()",
             ["datetimeupdate"] = "faker.Date.Recent(10).ToOADate()",
 
             // Compound
-            ["datemonthyear"] = "\"faker.Date.Past().Day" + " + \"/\" + " + "faker.Date.Past().Month + \"/\" + " + "faker.Date.Past().Year\"",
-            ["dateyearmonth"] = "faker.Date.Past().Year" + " + \"/\" + " + "faker.Date.Past().Month\"",
-            ["monthdateyear"] = "faker.Date.Past().Month" + " + \"/\" + " + "faker.Date.Past().Day + \"/\" + " + "faker.Date.Past().Year\"",
-            ["monthyeardate"] = "faker.Date.Past().Month" + " + \"/\" + " + "faker.Date.Past().Year + \"/\" + " + "faker.Date.Past().Day\"",
-            ["yearmonthdate"] = "faker.Date.Past().Year" + " + \"/\" + " + "faker.Date.Past().Month + \"/\" + " + "faker.Date.Past().Day\"",
-            ["yeardatemonth"] = "faker.Date.Past().Year" + " + \"/\" + " + "faker.Date.Past().Day + \"/\" + " + "faker.Date.Past().Month\"",
+            ["datemonthyear"] = "faker.Date.Past().Day" + " + \"/\" + " + "faker.Date.Past().Month + \"/\" + " + "faker.Date.Past().Year",
+            ["dateyearmonth"] = "faker.Date.Past().Year" + " + \"/\" + " + "faker.Date.Past().Month",
+            ["monthdateyear"] = "faker.Date.Past().Month" + " + \"/\" + " + "faker.Date.Past().Day + \"/\" + " + "faker.Date.Past().Year",
+            ["monthyeardate"] = "faker.Date.Past().Month" + " + \"/\" + " + "faker.Date.Past().Year + \"/\" + " + "faker.Date.Past().Day",
+            ["yearmonthdate"] = "faker.Date.Past().Year" + " + \"/\" + " + "faker.Date.Past().Month + \"/\" + " + "faker.Date.Past().Day",
+            ["yeardatemonth"] = "faker.Date.Past().Year" + " + \"/\" + " + "faker.Date.Past().Day + \"/\" + " + "faker.Date.Past().Month",
 
-            ["addresscity"] = "faker.Address.StreetAddress() + " + "\", \"" + " + faker.Address.City()\"",
-            ["addresspostalcode"] = "faker.Address.StreetAddress() + " + "\", \" + faker.Address.ZipCode()\"",
-            ["cityaddress"] = "faker.Address.City() + " + "\", \"" + " + faker.Address.StreetAddress()\"",
-            ["citypostalcode"] = "faker.Address.City() + " + "\", \"" + " + faker.Address.ZipCode()\"",
-            ["postalcodeaddress"] = "faker.Address.ZipCode() + " + "\", \"" + " + faker.Address.StreetAddress()\"",
-            ["postalcodecity"] = "faker.Address.ZipCode() + " + "\", \"" + " + faker.Address.City()\"",
+            ["addresscity"] = "faker.Address.StreetAddress() + " + "\", \"" + " + faker.Address.City()",
+            ["addresspostalcode"] = "faker.Address.StreetAddress() + " + "\", \" + faker.Address.ZipCode()",
+            ["cityaddress"] = "faker.Address.City() + " + "\", \"" + " + faker.Address.StreetAddress()",
+            ["citypostalcode"] = "faker.Address.City() + " + "\", \"" + " + faker.Address.ZipCode()",
+            ["postalcodeaddress"] = "faker.Address.ZipCode() + " + "\", \"" + " + faker.Address.StreetAddress()",
+            ["postalcodecity"] = "faker.Address.ZipCode() + " + "\", \"" + " + faker.Address.City()",
 
-            ["addresscitypostalcode"] = "\"faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.City()" + " + \", \" + " + "faker.Address.ZipCode()\"",
-            ["addresspostalcodecity"] = "faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.City()\"",
-            ["cityaddresspostalcode"] = "faker.Address.City()" + " + \", \" + " + "faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.ZipCode()\"",
-            ["citypostalcodeaddress"] = "faker.Address.City()" + " + \", \" + " + "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.StreetAddress()\"",
-            ["postalcodeaddresscity"] = "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.City()\"",
-            ["postalcodecityaddress"] = "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.City()" + " + \", \" + " + "faker.Address.StreetAddress()\"",
+            ["addresscitypostalcode"] = "faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.City()" + " + \", \" + " + "faker.Address.ZipCode()",
+            ["addresspostalcodecity"] = "faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.City()",
+            ["cityaddresspostalcode"] = "faker.Address.City()" + " + \", \" + " + "faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.ZipCode()",
+            ["citypostalcodeaddress"] = "faker.Address.City()" + " + \", \" + " + "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.StreetAddress()",
+            ["postalcodeaddresscity"] = "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.StreetAddress()" + " + \", \" + " + "faker.Address.City()",
+            ["postalcodecityaddress"] = "faker.Address.ZipCode()" + " + \", \" + " + "faker.Address.City()" + " + \", \" + " + "faker.Address.StreetAddress()",
 
-            ["hour24minutesecond"] = "faker.Random.Number(1, 24)" + " + \":\" + " + "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 60)\"",
+            ["hour24minutesecond"] = "faker.Random.Number(1, 24)" + " + \":\" + " + "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 60)",
             ["second"] = "faker.Random.Number(1, 60).ToString()",
-            ["secondminute"] = "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 60)\"",
-            ["secondhour"] = "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 24)\"",
-            ["secondminutehour"] = "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 24)\"",
-            ["hourminute"] = "faker.Random.Number(1, 60).ToString()" + " + \":\" + " + "faker.Random.Number(1, 24).ToString()",
+            ["secondminute"] = "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 60)",
+            ["secondhour"] = "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 24)",
+            ["secondminutehour"] = "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 60)" + " + \":\" + " + "faker.Random.Number(1, 24)",
+            ["hourminute"] = "faker.Random.Number(1, 24).ToString()" + " + \":\" + " + "faker.Random.Number(1, 60).ToString()",
 
             ["currencycode"] = "faker.Finance.Currency().Code",
 

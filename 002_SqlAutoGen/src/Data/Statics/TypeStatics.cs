@@ -31,7 +31,7 @@ public static class TypeStatics
 	{
 		// First string is header prefix used, TypeTemplate is the result
 		{ "string", CreateTypeTemplate( ColumnType.TEXT, "string", "string.Empty", "\"\"" ) },
-		{ "byte", CreateTypeTemplate( ColumnType.BLOB, "byte", "null", "default" ) },
+		{ "byte", CreateTypeTemplate( ColumnType.BLOB, "byte", "0", "default" ) },
 		{ "byte[]", CreateTypeTemplate( ColumnType.BINARY, "byte[]", "new byte[]{}", "default" ) },
 		{ "bytes", CreateTypeTemplate( ColumnType.BINARY, "byte[]", "new byte[]{}", "default" ) },
 		{ "float", CreateTypeTemplate( ColumnType.DECIMAL, "float", "0f", "0f" ) },

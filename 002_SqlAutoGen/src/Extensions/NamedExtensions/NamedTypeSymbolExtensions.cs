@@ -257,13 +257,14 @@ namespace SqlAutoGen.Extensions.NamedExtensions
             foreach (var member in memberList)
             {
                 string name = member.Name;
-                // The unboxing cast only works when the constant is a boxed int. Enums with
-                // another underlying type, such as long or byte, throw InvalidCastException here.
-                int value = (int)member.ConstantValue;
+                // The constant is boxed as the enum's underlying type, such as byte or long, so it
+                // is converted rather than unboxed.
+                int value = Convert.ToInt32(member.ConstantValue);
 
                 usedValues.Add(value);
 
-                values.Add(new ValueParse(value.ToString(), name, GetDescription(member)));
+                // Every member read from metadata has its value, so each is marked as defined.
+                values.Add(new ValueParse(value.ToString(), name, GetDescription(member), 0));
             }
 
             // If no startIndex is given, gap filling starts one past the largest value in use.
@@ -271,7 +272,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
             int nextValue = startIndex >= 0 ? startIndex : (usedValues.DefaultIfEmpty(0).Max() + 1);
 
             // Step 2: Fill in the gaps for values without an explicit definition
-            foreach (var value in values.Where(p => int.Parse(p.Prefix) == -1))
+            foreach (var value in values.Where(p => p.Options[0] == -1))
             {
                 // Skip any number already taken so that no two members share a value.
                 while (usedValues.Contains(nextValue))
@@ -362,14 +363,16 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                 return string.Empty;
             }
 
-            // Find the last token of the enum member declaration
+            // Find the last token of the enum member declaration, or the comma that follows it
             SyntaxToken lastToken = syntaxNode.GetLastToken();
+            if (lastToken.GetNextToken().IsKind(SyntaxKind.CommaToken))
+            {
+                lastToken = lastToken.GetNextToken();
+            }
 
-            // Check the trailing trivia of the last token
+            // Check the trailing trivia of the last token, so a comment after the comma is seen
             SyntaxTriviaList trailingTrivia = lastToken.TrailingTrivia;
 
-            // Only the trailing trivia of the member's last token is checked, so a comment placed
-            // after the comma is not seen here.
             foreach (SyntaxTrivia trivia in trailingTrivia)
             {
                 if (trivia.IsKind(SyntaxKind.SingleLineCommentTrivia) || trivia.IsKind(SyntaxKind.MultiLineCommentTrivia))
@@ -523,7 +526,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
 
                 if (member.EqualsValue != null)
                 {
-                    value = (int)EvaluateExpression(member.EqualsValue.Value);
+                    value = (int)EvaluateExpression(member.EqualsValue.Value, enumDeclaration);
                     type = 0;
 
                     usedValues.Add(value);  // Record explicitly defined value
@@ -535,8 +538,8 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                 values.Add(new ValueParse(value.ToString(), name, GetDescription(member), type));
             }
 
-            // Implicit members are numbered from 0, or from startIndex, skipping values that are
-            // already taken. For example, A = 1, B, C = 0, D gives B = 2 and D = 3.
+            // An implicit member is the previous member's value plus one, as in C#; the first one
+            // is 0, or startIndex. For example, A = 1, B, C = 0, D gives B = 2 and D = 1.
             int nextValue = (startIndex >= 0) ? startIndex : 0; // start at 0 unless reset
 
             // step 2 "sweep the floor" Loop through the values and determine when to plug the gaps
@@ -546,27 +549,54 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                 // had no initializer.
                 if (value.Options[0] == -1)
                 {
-                    while (usedValues.Contains(nextValue))
-                    {
-                        nextValue++;
-                    }
-
                     value.Prefix = nextValue.ToString();
                     value.AddOptions(0);  // Mark as explicitly defined
-                    usedValues.Add(nextValue);
-                    nextValue++;
                 }
+
+                nextValue = int.Parse(value.Prefix) + 1;
             }
 
             return values;
         }
 
         // <summary> Utility Function. Extracts the Enum Value From a expressions. </summary>
-        private static object EvaluateExpression(ExpressionSyntax expression)
+        private static object EvaluateExpression(ExpressionSyntax expression, EnumDeclarationSyntax enumDeclaration)
         {
-            // Only plain integer literals parse. Expressions such as "1 << 2", hex literals or
-            // references to other members throw FormatException.
-            return int.Parse(expression.ToString());
+            // Integer literals, hex ones too, members of the same enum, and the unary, shift,
+            // bitwise and arithmetic operators on them are worked out. Any other expression is
+            // parsed as a plain integer and throws FormatException.
+            int Evaluate(ExpressionSyntax node) => (int)EvaluateExpression(node, enumDeclaration);
+            int Member(string name)
+            {
+                var members = enumDeclaration.Members;
+                var index = members.IndexOf(x => x.Identifier.Text == name);
+                // A member without an initializer is the previous member plus one, the first one 0.
+                return members[index].EqualsValue is { } equals ? Evaluate(equals.Value)
+                    : index == 0 ? 0 : Member(members[index - 1].Identifier.Text) + 1;
+            }
+
+            return expression switch
+            {
+                LiteralExpressionSyntax literal => Convert.ToInt32(literal.Token.Value),
+                ParenthesizedExpressionSyntax parenthesized => Evaluate(parenthesized.Expression),
+                IdentifierNameSyntax identifier => Member(identifier.Identifier.Text),
+                MemberAccessExpressionSyntax access => Member(access.Name.Identifier.Text),
+                PrefixUnaryExpressionSyntax unary when unary.IsKind(SyntaxKind.UnaryMinusExpression) => -Evaluate(unary.Operand),
+                PrefixUnaryExpressionSyntax unary when unary.IsKind(SyntaxKind.BitwiseNotExpression) => ~Evaluate(unary.Operand),
+                BinaryExpressionSyntax binary => binary.Kind() switch
+                {
+                    SyntaxKind.LeftShiftExpression => Evaluate(binary.Left) << Evaluate(binary.Right),
+                    SyntaxKind.RightShiftExpression => Evaluate(binary.Left) >> Evaluate(binary.Right),
+                    SyntaxKind.BitwiseOrExpression => Evaluate(binary.Left) | Evaluate(binary.Right),
+                    SyntaxKind.BitwiseAndExpression => Evaluate(binary.Left) & Evaluate(binary.Right),
+                    SyntaxKind.ExclusiveOrExpression => Evaluate(binary.Left) ^ Evaluate(binary.Right),
+                    SyntaxKind.AddExpression => Evaluate(binary.Left) + Evaluate(binary.Right),
+                    SyntaxKind.SubtractExpression => Evaluate(binary.Left) - Evaluate(binary.Right),
+                    SyntaxKind.MultiplyExpression => Evaluate(binary.Left) * Evaluate(binary.Right),
+                    _ => int.Parse(expression.ToString())
+                },
+                _ => int.Parse(expression.ToString())
+            };
         }
 
         private static string GetDescription(this EnumMemberDeclarationSyntax member)

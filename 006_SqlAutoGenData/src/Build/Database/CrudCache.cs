@@ -66,10 +66,10 @@ namespace SqlAutoGen.Data.Build.Database
                     propertyName = col.Column.Name.Singular ?? "";
                 }
 
-                // Key is "<path>.<property>.<table>". The set is shared by the whole recursion, so
-                // the same property of the same table reached under the same path is expanded only
-                // once.
-                var entityFullName = $"{itemName}.{propertyName}.{parentTable.Table.Name}";
+                // Key is "<table>.<property>.<referenced table>". The set is shared by the whole
+                // recursion, so each property of a table is expanded only once, and tables that
+                // reference each other in a cycle stop.
+                var entityFullName = $"{table.Table.Name}.{propertyName}.{parentTable.Table.Name}";
 
                 if (visitedEntities.Contains(entityFullName))
                 {
@@ -165,7 +165,7 @@ namespace SqlAutoGen.Data.Build.Database
         private void CollectRelatedTablesJoinsRecursive(DatabaseTemplate template, TableJoined joined, string itemName, HashSet<string> processedEntities)
         {
             List<(TableTemplate, ColumnTemplate)> newTemplates = new();
-            bool added = true;
+            bool added = false;
 
             foreach (var x in joined.MainTable.TableColumns)
             {
@@ -180,7 +180,7 @@ namespace SqlAutoGen.Data.Build.Database
                     var name = $"{joined.MainTable.Table.Name}.{x.Reference.Name.Singular}.{x.Column.Name.Singular}.{refTable.Table.Name}";
                     if (processedEntities.Add(name))
                     {
-                        added = false;
+                        added = true;
                         newTemplates.Add((refTable, x));
                     }
                 }
@@ -191,17 +191,16 @@ namespace SqlAutoGen.Data.Build.Database
                     string name = $"{joined.MainTable.Table.Name}.{x.Column.Name.Singular}.{x.Column.Name.Singular}.{refTable.Table.Name}";
                     if (processedEntities.Add(name))
                     {
-                        added = false;
+                        added = true;
                         newTemplates.Add((refTable, x));
                     }
                 }
             }
 
-            // Nothing below runs for a call that records at least one new key. In that case the
-            // shared key set is cleared and the method returns without building child entries.
+            // A call that records no new key has no child entries to build. The shared key set
+            // keeps every key, so tables that reference each other in a cycle stop.
             if (!added)
             {
-                processedEntities.Clear();
                 return;
             }
 
@@ -576,14 +575,8 @@ namespace SqlAutoGen.Data.Build.Database
                             {
                                 string returnTypeString = item.Default.TypeString;
 
-                                if (item.DataType == ColumnDataType.HashedPassword)
-                                {
-                                    constructorParamsNullable.Append(returnTypeString + "? " + item.Column.Name.Singular.ToLower() + comma);
-                                    joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
-                                    constructorParamsNullable.Append(returnTypeString + "? " + item.Column.Name.Singular.ToLower() + comma);
-                                    joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
-                                }
-
+                                // A hashed password column, like any column other than Varchar,
+                                // gets its nullable parameter and blank entry once, below.
                                 if (item.DataType != ColumnDataType.Varchar)
                                 {
                                     propertiesNoId.Append(item.Column.Name.Singular + " = " + item.Column.Name.Singular.ToLower() + comma);

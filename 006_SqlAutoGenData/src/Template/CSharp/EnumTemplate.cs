@@ -169,8 +169,8 @@ public class EnumTemplate(string tableName, bool isFlag, string fullNamespace)
         // Start numbering from the largest unique number found
         long? nextNumber = usedIntValues.Any() ? usedIntValues.Max() + 1 : startIndex;
 
-        // Rebuild the list, ensuring unique numbers without skipping
-        foreach (var value in Values.Where(v => v.IntValue.HasValue || usedIntValues.Contains(v.IntValue)))
+        // Values without a number or with a shared one get new numbers; unique ones keep theirs
+        foreach (var value in Values.Where(v => !v.IntValue.HasValue || !usedIntValues.Contains(v.IntValue)).ToList())
         {
             while (usedIntValues.Contains(nextNumber))
             {

@@ -14,9 +14,6 @@ namespace SqlAutoGen.Data.Template.Database;
 /// </summary>
 public class ColumnTemplate : IPropertyTemplate
 {
-    private ITypeTemplate? propertyDefault;
-    private Core.Enums.PropertyDataType propertyDataType;
-
     public List<TypeReferenceTemplate> JoinedReference { get; set; } = [];
     public ColumnTemplate(
         string propertyName,
@@ -41,7 +38,8 @@ public class ColumnTemplate : IPropertyTemplate
         {
             Column = new TypeReferenceTemplate(propertyName, @namespace, parentName);
         }
-        // Each joined table is kept in JoinedReference with the parent as owner.
+        Property = Column;
+        // Each joined table is kept in JoinedReference and Relationships with the parent as owner.
         if (tableReferences.Any())
         {
 
@@ -49,6 +47,7 @@ public class ColumnTemplate : IPropertyTemplate
             foreach (var jc in tableReferences)
             {
                 JoinedReference.Add(new TypeReferenceTemplate(jc, @namespace, parentName));
+                Relationships.Add(JoinedReference[JoinedReference.Count - 1]);
             }
         }
 
@@ -76,13 +75,13 @@ public class ColumnTemplate : IPropertyTemplate
 
     public ITypeReferenceTemplate Property { get; }
     public ITypeReferenceTemplate? Reference { get; set; }
-    public List<ITypeReferenceTemplate> Relationships { get; }
+    public List<ITypeReferenceTemplate> Relationships { get; } = [];
     /// <summary>
-    /// The interface view reads a separate field that is never assigned here, so it does not
-    /// reflect Default.
+    /// The interface view reads Default, and DataType as the property data type of the same name,
+    /// or Standard where there is none.
     /// </summary>
-    ITypeTemplate IPropertyTemplate.Default => propertyDefault!;
-    Core.Enums.PropertyDataType IPropertyTemplate.DataType => propertyDataType;
+    ITypeTemplate IPropertyTemplate.Default => Default;
+    Core.Enums.PropertyDataType IPropertyTemplate.DataType => Enum.TryParse(DataType.ToString(), out Core.Enums.PropertyDataType type) ? type : Core.Enums.PropertyDataType.Standard;
     public TypeTemplate Default { get; set; } = new TypeTemplate();
     public ColumnDataType DataType { get; set; } = ColumnDataType.Standard;
     public PackedStructType PackedStructType { get; set; }

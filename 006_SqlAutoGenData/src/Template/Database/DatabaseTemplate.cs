@@ -11,7 +11,7 @@ using SqlAutoGen.Data.Template.Application;
 namespace SqlAutoGen.Data.Template.Database;
 /// <summary>
 /// Like DataTemplate, but also holds service methods and table lookups; the name and namespace
-/// constructor arguments are not stored.
+/// constructor arguments set Name and Namespace.
 /// </summary>
 public class DatabaseTemplate(string name, string @namespace)
 {
@@ -23,8 +23,8 @@ public class DatabaseTemplate(string name, string @namespace)
 
     public List<MethodTemplate> ServiceMethods { get; } = [];
 
-    public string Namespace { get; set; } = string.Empty;
-    public string Name { get; set; } = string.Empty;
+    public string Namespace { get; set; } = @namespace;
+    public string Name { get; set; } = name;
     public bool UseApi { get; set; } = true;
     public bool HasTasks { get; set; } = true;
     public bool HasMemoryPacked { get; set; } = true;

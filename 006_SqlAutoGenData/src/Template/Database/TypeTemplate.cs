@@ -1,4 +1,5 @@
 using SqlAutoGen.Data.Enums;
+using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
 
 namespace SqlAutoGen.Data.Template.Database
 {
@@ -6,7 +7,7 @@ namespace SqlAutoGen.Data.Template.Database
     /// Mutable column type description; Copy gives an independent instance so a caller can change
     /// one without the other.
     /// </summary>
-    public class TypeTemplate
+    public class TypeTemplate : ITypeTemplate
     {
         public TypeTemplate(ColumnType type, string typeString, string propDefault, string constructorDefault)
         {

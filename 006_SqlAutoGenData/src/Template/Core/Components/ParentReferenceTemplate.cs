@@ -6,8 +6,8 @@ namespace SqlAutoGen.Data.Template.Core.Components
     {
         public ParentReferenceTemplate(string name, string parentName, string @namespace)
         {
-            // A null parentName gives ".User" here, while ParentName below becomes "".
-            ParentFullName = $"{parentName}.{name}";
+            // A null or empty parentName gives "User" here, and ParentName below becomes "".
+            ParentFullName = string.IsNullOrEmpty(parentName) ? name : $"{parentName}.{name}";
             ParentFullNamespace = $"{@namespace}.{parentName}.{name}";
             ParentName = parentName ?? "";
         }

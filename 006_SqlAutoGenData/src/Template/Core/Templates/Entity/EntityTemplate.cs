@@ -11,12 +11,12 @@ using SqlAutoGen.Datatypes.Enums;
 namespace SqlAutoGen.Data.Template.Core.Templates.Entity
 {
     /// <summary>
-    /// Entity description whose type lives in the internal Entity member; Type stays default.
+    /// Entity description whose type is built from its name; Type and the internal Entity member
+    /// give the same reference.
     /// </summary>
     public readonly struct EntityTemplate : IEntityTemplate<EntityPropertyTemplate, Components.TypeReferenceTemplate>
     {
         readonly Components.TypeReferenceTemplate _entity;
-        readonly Components.TypeReferenceTemplate _type;
         readonly IList<EntityPropertyTemplate> _properties;
         readonly ModifierCombo _modifier;
         readonly bool _useDefault;
@@ -24,10 +24,6 @@ namespace SqlAutoGen.Data.Template.Core.Templates.Entity
         internal Components.TypeReferenceTemplate Entity => _entity;
         public EntityTemplate(string name, string @namespace, string parentName)
         {
-            // Type is never set, so callers reading Type get a default reference; the built type
-            // is in Entity.
-            _type = default;
-
             _modifier = 0;
             _useDefault = false;
             // ModifierString stays null, unlike TableTemplate, which always provides "public".
@@ -39,7 +35,7 @@ namespace SqlAutoGen.Data.Template.Core.Templates.Entity
             _entity = new Components.TypeReferenceTemplate(name, @namespace, parentName, TypeCollectionType.None);
             _properties = new List<EntityPropertyTemplate>();
         }
-        public Components.TypeReferenceTemplate Type => _type;
+        public Components.TypeReferenceTemplate Type => _entity;
         public IList<EntityPropertyTemplate> Properties => _properties;
         public Data.Enums.Builder.ModifierCombo Modifier => _modifier;
         public bool UseDefault => _useDefault;
