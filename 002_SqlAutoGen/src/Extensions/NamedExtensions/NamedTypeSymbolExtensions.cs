@@ -515,7 +515,6 @@ namespace SqlAutoGen.Extensions.NamedExtensions
         public static List<ValueParse> ExtractEnumValues(this EnumDeclarationSyntax enumDeclaration, int startIndex = -1)
         {
             var values = new List<ValueParse>();
-            var usedValues = new HashSet<int>();  // Track explicitly defined values
             foreach (EnumMemberDeclarationSyntax? member in enumDeclaration.Members)
             {
                 var name = member.Identifier.Text;
@@ -528,8 +527,6 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                 {
                     value = (int)EvaluateExpression(member.EqualsValue.Value, enumDeclaration);
                     type = 0;
-
-                    usedValues.Add(value);  // Record explicitly defined value
                 }
                 else
                 {
