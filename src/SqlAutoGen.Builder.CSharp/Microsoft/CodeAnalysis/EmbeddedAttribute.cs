@@ -1,7 +1,5 @@
 namespace Microsoft.CodeAnalysis
 {
-    using System;
-
     /// <summary>
     /// An empty marker type; its presence is all it contributes.
     /// </summary>

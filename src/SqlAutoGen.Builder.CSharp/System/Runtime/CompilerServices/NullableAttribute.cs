@@ -14,9 +14,9 @@ namespace System.Runtime.CompilerServices
         public readonly byte[] NullableFlags;
 
         // Appears with a single value based on the declaration.
-        public NullableAttribute(byte a) => this.NullableFlags = new byte[] { a };
+        public NullableAttribute(byte flag) => this.NullableFlags = new byte[] { flag };
 
         // Appears with an array containing values based on the declaration.
-        public NullableAttribute(byte[] a) => this.NullableFlags = a;
+        public NullableAttribute(byte[] flags) => this.NullableFlags = flags;
     }
 }

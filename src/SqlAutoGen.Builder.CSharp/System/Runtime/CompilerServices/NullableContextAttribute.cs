@@ -14,6 +14,6 @@ namespace System.Runtime.CompilerServices
         public readonly byte Flag;
 
         // Appears with a single value based on the declaration.
-        public NullableContextAttribute(byte a) => this.Flag = a;
+        public NullableContextAttribute(byte flag) => this.Flag = flag;
     }
 }

@@ -10,6 +10,6 @@ namespace System.Runtime.CompilerServices
         public readonly int Version;
 
         // Appears with a value from metadata.
-        public RefSafetyRulesAttribute(int a) => this.Version = a;
+        public RefSafetyRulesAttribute(int version) => this.Version = version;
     }
 }
