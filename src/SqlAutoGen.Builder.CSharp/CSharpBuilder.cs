@@ -112,11 +112,10 @@ public partial class CSharpBuilder
     /// </summary>
     /// <param name="indentLevel">The indent level.</param>
     /// <returns>The <see cref="CSharpBuilder"/> with an increased indentation.</returns>
-    public CSharpBuilder
-        IncreaseIndent(int indentLevel = 1)
+    public CSharpBuilder IncreaseIndent(int indentLevel = 1)
     {
         // Negative amounts are treated as 0, so this call never lowers the level.
-        IndentLevel = IndentLevel + Math.Max(0, indentLevel);
+        IndentLevel += Math.Max(0, indentLevel);
         Indent = new string(' ', IndentSpaces * IndentLevel);
         return this;
     }
@@ -135,7 +134,7 @@ public partial class CSharpBuilder
             return this;
         }
 
-        IndentLevel = IndentLevel - indentLevel;
+        IndentLevel -= indentLevel;
         Indent = new string(' ', IndentSpaces * IndentLevel);
         return this;
     }
@@ -549,16 +548,15 @@ public partial class CSharpBuilder
         Action? finallyBlock = null,
         bool appendNewLineAfter = false)
     {
-        AppendLine($"try");
+        AppendLine("try");
         StartScope();
 
         tryBlock();
 
         EndScope(appendNewLineAfter: appendNewLineAfter);
 
-        foreach (var catchBlock in catchBlocks)
+        foreach (var (key, value) in catchBlocks)
         {
-            var (key, value) = catchBlock;
             // A blank key gives a general "catch". Any other key gets a variable named "ex". An
             // empty dictionary produces a try with no catch.
             AppendLine(string.IsNullOrWhiteSpace(key) ? "catch" : $"catch ({key} ex)");
@@ -594,7 +592,7 @@ public partial class CSharpBuilder
     protected CSharpBuilder AppendTryCatch(Action tryBlock, Action catchBlock,
         string exceptionType = "System.Exception", string exceptionVariable = "ex", bool appendNewLineAfter = false)
     {
-        AppendLine($"try");
+        AppendLine("try");
         StartScope();
 
         tryBlock();
@@ -827,11 +825,11 @@ public partial class CSharpBuilder
             return this;
         }
 
-        foreach (var (atag, name, value) in additionalTags)
+        foreach (var (additionalTag, name, value) in additionalTags)
         {
             // Each extra tag is written on one line with a name attribute, for example a param
             // tag.
-            AppendLine($"{pre} <{atag} name=\"{name}\">{value}</{atag}>");
+            AppendLine($"{pre} <{additionalTag} name=\"{name}\">{value}</{additionalTag}>");
         }
 
         return this;
