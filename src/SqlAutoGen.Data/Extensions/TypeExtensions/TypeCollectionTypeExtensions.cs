@@ -243,8 +243,8 @@ namespace SqlAutoGen.Extensions.TypeExtensions
                     return !string.IsNullOrEmpty(genericArgs) ? genericArgs : typeString;
                 }
 
-                // Check for partial match (if the typeName is different than it's type full name)
-                // Possible for partial or non namespaced collection types to have handelled already
+                // Check for partial match (if the typeName is different than its full type name)
+                // Possible for partial or non namespaced collection types to have been handled already
                 // as the key will be the full name.
                 int lastDotIndex = typeName.LastIndexOf('.');
                 // Strips any namespace so that names with an unmapped prefix, e.g. "MyNs.List",
