@@ -167,32 +167,32 @@ namespace SqlAutoGen.Data.Build.Database
             List<(TableTemplate, ColumnTemplate)> newTemplates = new();
             bool added = false;
 
-            foreach (var x in joined.MainTable.TableColumns)
+            foreach (var column in joined.MainTable.TableColumns)
             {
                 // These two kinds of column are not followed when building the joined-table tree.
-                if (x.DataType == ColumnDataType.BelongsTo || x.DataType == ColumnDataType.HasRelation) continue;
-                if (x.Reference is not null)
+                if (column.DataType == ColumnDataType.BelongsTo || column.DataType == ColumnDataType.HasRelation) continue;
+                if (column.Reference is not null)
                 {
                     // The reference name is tried first, then the column name, so a column can
                     // point to a table under either name.
-                    var refTable = template.GetTable(x.Reference.Name.Singular) ?? template.GetTable(x.Column.Name.Singular);
+                    var refTable = template.GetTable(column.Reference.Name.Singular) ?? template.GetTable(column.Column.Name.Singular);
                     if (refTable is null) continue;
-                    var name = $"{joined.MainTable.Table.Name}.{x.Reference.Name.Singular}.{x.Column.Name.Singular}.{refTable.Table.Name}";
+                    var name = $"{joined.MainTable.Table.Name}.{column.Reference.Name.Singular}.{column.Column.Name.Singular}.{refTable.Table.Name}";
                     if (processedEntities.Add(name))
                     {
                         added = true;
-                        newTemplates.Add((refTable, x));
+                        newTemplates.Add((refTable, column));
                     }
                 }
                 else
                 {
-                    var refTable = template.GetTable(x.Column.Name.Singular);
+                    var refTable = template.GetTable(column.Column.Name.Singular);
                     if (refTable is null) continue;
-                    string name = $"{joined.MainTable.Table.Name}.{x.Column.Name.Singular}.{x.Column.Name.Singular}.{refTable.Table.Name}";
+                    string name = $"{joined.MainTable.Table.Name}.{column.Column.Name.Singular}.{column.Column.Name.Singular}.{refTable.Table.Name}";
                     if (processedEntities.Add(name))
                     {
                         added = true;
-                        newTemplates.Add((refTable, x));
+                        newTemplates.Add((refTable, column));
                     }
                 }
             }
@@ -347,9 +347,6 @@ namespace SqlAutoGen.Data.Build.Database
             // it.
             ComputeCheckString(table);
 
-
-            string.IsNullOrWhiteSpace(CheckString);
-
             JoinSelectList = ComputeJoinSelectList(table);
 
             JoinHashSetList = ComputeHashSetList(table);
@@ -361,10 +358,10 @@ namespace SqlAutoGen.Data.Build.Database
             if (table.TableType == TableType.JoinTable)
             {
                 StringBuilder joinHashCons = new StringBuilder();
-                StringBuilder joinHashMath = new StringBuilder();
+                StringBuilder joinHashMethod = new StringBuilder();
 
                 bool alteredCons = false;
-                bool alteredMath = false;
+                bool alteredMethod = false;
 
                 if (JoinHashSetList.Any())
                 {
@@ -375,8 +372,8 @@ namespace SqlAutoGen.Data.Build.Database
                         string hashName = "HashSet<" + hashKey + ">";
                         // Example: a join table with two columns and scoped plural "UserRoles"
                         // gives "HashSet<(int,int)> UserRoles_cache, ".
-                        joinHashMath.Append(hashName + " " + table.Table.ScopedName.Plural + "_cache, ");
-                        alteredMath = true;
+                        joinHashMethod.Append(hashName + " " + table.Table.ScopedName.Plural + "_cache, ");
+                        alteredMethod = true;
                     }
                 }
 
@@ -386,22 +383,22 @@ namespace SqlAutoGen.Data.Build.Database
                     {
 
                         joinHashCons.Append(table.TableColumns[i].Column.ScopedName.Plural + "_cache, ");
-                        joinHashMath.Append("Dictionary<string, " + table.TableColumns[i].Column.ParentReference.ParentFullName + "> " + table.TableColumns[i].Column.ScopedName.Plural + "_cache, ");
+                        joinHashMethod.Append("Dictionary<string, " + table.TableColumns[i].Column.ParentReference.ParentFullName + "> " + table.TableColumns[i].Column.ScopedName.Plural + "_cache, ");
 
                         alteredCons = true;
-                        alteredMath = true;
+                        alteredMethod = true;
                     }
                 }
 
-                if (alteredMath)
+                if (alteredMethod)
                 {
                     // Every fragment ends with ", ", so cutting two characters removes the
                     // trailing separator. For example, "A_cache, B_cache, " becomes "A_cache,
                     // B_cache".
-                    joinHashMath.Length -= 2;
+                    joinHashMethod.Length -= 2;
                     // The leading ", " lets the generated text be appended directly after an
                     // existing parameter list.
-                    CacheParameters = ", " + joinHashMath.ToString();
+                    CacheParameters = ", " + joinHashMethod.ToString();
                 }
                 if (alteredCons)
                 {
@@ -413,7 +410,7 @@ namespace SqlAutoGen.Data.Build.Database
             {
 
                 StringBuilder cacheCons = new StringBuilder();
-                StringBuilder cacheMath = new StringBuilder();
+                StringBuilder cacheMethod = new StringBuilder();
 
                 bool alteredJoins = false;
               
@@ -426,7 +423,7 @@ namespace SqlAutoGen.Data.Build.Database
 
                 StringBuilder propertiesNoId = new StringBuilder();
 
-                StringBuilder joinMath = new StringBuilder();
+                StringBuilder joinMethod = new StringBuilder();
                 StringBuilder joinCons = new StringBuilder();
 
                 List<TableTemplate> extraTables = new List<TableTemplate>();
@@ -434,10 +431,9 @@ namespace SqlAutoGen.Data.Build.Database
                 bool alteredProps = false;
                 bool alteredParams = false;
 
+                // The "Length -= 2" trims further down rely on the separator being exactly two
+                // characters.
                 string comma = ", ";
-                // The separator is ", " whatever the column count. The "Length -= 2" trims further
-                // down rely on it being exactly two characters.
-                if (table.TableColumns.Count > 1) comma = ", ";
 
                 foreach (var item in table.TableColumns)
                 {
@@ -449,15 +445,15 @@ namespace SqlAutoGen.Data.Build.Database
 
 
                     // Packed-struct columns are typed "<kind>Packed" and appear only in the create
-                    // parameters, the dotted property list and joinMath.
+                    // parameters, the dotted property list and joinMethod.
                     if (item.PackedStructType != PackedStructType.NONE)
                     {
-                        string typeName = (item.PackedStructType).ToString() + "Packed";
+                        string typeName = item.PackedStructType.ToString() + "Packed";
 
                         createConstructor.Append(typeName + " " + item.Column.Name.Singular.ToLower() + comma);
                         propertiesDotParams.Append($"{table.Table.ScopedName}.{item.Column.Name.Singular}!{comma}");
 
-                        joinMath.Append(item.Column.Name.Singular.ToLower() + comma);
+                        joinMethod.Append(item.Column.Name.Singular.ToLower() + comma);
 
                         alteredProps = true;
                         continue;
@@ -473,24 +469,12 @@ namespace SqlAutoGen.Data.Build.Database
                             // nothing is appended for this column.
                             if (item.Reference is not null && template.Tables.TryGetValue(item.Reference.Name.Singular, out var tableRef))
                             {
-                                if (tableRef.IsSingleJoin)
-                                {
-                                    createConstructor.Append("List<" + tableRef.Table.ParentReference.ParentFullName + "> " + item.Column.Name.Singular.ToLower() + comma);
-                                    constructorParamsNullable.Append("List<" + tableRef.Table.ParentReference.ParentFullName + ">? " + item.Column.Name.Singular.ToLower() + comma);
-                                    propertiesNoId.Append(item.Column.Name.Singular + " = " + item.Column.Name.Singular.ToLower() + comma);
-                                    propertiesDotParams.Append($"{table.Table.ScopedName}.{item.Column.Name.Singular}!{comma}");
-                                    joinMath.Append(item.Column.Name.Singular.ToLower() + comma);
-                                    joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
-                                }
-                                else
-                                {
-                                    createConstructor.Append("List<" + tableRef.Table.ParentReference.ParentFullName + "> " + item.Column.Name.Singular.ToLower() + comma);
-                                    constructorParamsNullable.Append("List<" + tableRef.Table.ParentReference.ParentFullName + ">? " + item.Column.Name.Singular.ToLower() + comma);
-                                    propertiesNoId.Append(item.Column.Name.Singular + " = " + item.Column.Name.Singular.ToLower() + comma);
-                                    propertiesDotParams.Append($"{table.Table.ScopedName}.{item.Column.Name.Singular}!{comma}");
-                                    joinMath.Append(item.Column.Name.Singular.ToLower() + comma);
-                                    joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
-                                }
+                                createConstructor.Append("List<" + tableRef.Table.ParentReference.ParentFullName + "> " + item.Column.Name.Singular.ToLower() + comma);
+                                constructorParamsNullable.Append("List<" + tableRef.Table.ParentReference.ParentFullName + ">? " + item.Column.Name.Singular.ToLower() + comma);
+                                propertiesNoId.Append(item.Column.Name.Singular + " = " + item.Column.Name.Singular.ToLower() + comma);
+                                propertiesDotParams.Append($"{table.Table.ScopedName}.{item.Column.Name.Singular}!{comma}");
+                                joinMethod.Append(item.Column.Name.Singular.ToLower() + comma);
+                                joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
 
                                 alteredProps = true;
                                 alteredParams = true;
@@ -508,7 +492,7 @@ namespace SqlAutoGen.Data.Build.Database
                                     // written for a null table entry.
                                     if (tableResult is null) continue;
 
-                                    string returnTypeString = item.Column.Name.Singular;
+                                    string propertyName = item.Column.Name.Singular;
                                     // Relation and Dependent tables are passed by their integer
                                     // id, so "Owner" becomes "int ownerId". Any other referenced
                                     // table is passed as a nullable object and also remembered in
@@ -517,9 +501,9 @@ namespace SqlAutoGen.Data.Build.Database
                                     {
                                         createConstructor.Append("int " + item.Column.Name.Singular.ToLower() + "Id" + comma);
                                         constructorParamsNullable.Append("int? " + item.Column.Name.Singular.ToLower() + "Id" + comma);
-                                        propertiesNoId.Append(returnTypeString + "Id = " + item.Column.Name.Singular.ToLower() + "Id" + comma);
-                                        propertiesDotParams.Append($"{table.Table.ScopedName}.{returnTypeString}Id{comma}");
-                                        joinMath.Append(item.Column.Name.Singular.ToLower() + "Id" + comma);
+                                        propertiesNoId.Append(propertyName + "Id = " + item.Column.Name.Singular.ToLower() + "Id" + comma);
+                                        propertiesDotParams.Append($"{table.Table.ScopedName}.{propertyName}Id{comma}");
+                                        joinMethod.Append(item.Column.Name.Singular.ToLower() + "Id" + comma);
                                         joinCons.Append(item.Column.Name.Singular.ToLower() + "Id" + comma);
                                         alteredProps = true;
                                         alteredParams = true;
@@ -532,7 +516,7 @@ namespace SqlAutoGen.Data.Build.Database
                                         constructorParamsNullable.Append(tableResult.Table.ParentReference.ParentFullName + "? " + item.Column.Name.Singular.ToLower() + comma);
                                         propertiesNoId.Append(item.Column.Name.Singular + " = " + item.Column.Name.Singular.ToLower() + comma);
                                         propertiesDotParams.Append($"{table.Table.ScopedName}.{item.Column.Name.Singular}!{comma}");
-                                        joinMath.Append(item.Column.Name.Singular.ToLower() + comma);
+                                        joinMethod.Append(item.Column.Name.Singular.ToLower() + comma);
                                         joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
                                         alteredProps = true;
                                         alteredParams = true;
@@ -547,14 +531,6 @@ namespace SqlAutoGen.Data.Build.Database
                             {
                                 string returnTypeString = item.Default.TypeString;
 
-                                if (item.DataType == ColumnDataType.HashedPassword)
-                                {
-                                    constructorParamsNullable.Append(returnTypeString + "? " + item.Column.Name.Singular.ToLower() + comma);
-                                    joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
-                                    constructorParamsNullable.Append(returnTypeString + "? " + item.Column.Name.Singular.ToLower() + comma);
-                                    joinCons.Append(item.Column.Name.Singular.ToLower() + comma);
-                                }
-
                                 if (item.DataType != ColumnDataType.Varchar)
                                 {
                                     propertiesNoId.Append(item.Column.Name.Singular + " = " + item.Column.Name.Singular.ToLower() + comma);
@@ -566,7 +542,7 @@ namespace SqlAutoGen.Data.Build.Database
 
                                 createConstructor.Append(returnTypeString + " " + item.Column.Name.Singular.ToLower() + comma);
                                 propertiesDotParams.Append($"{table.Table.ScopedName}.{item.Column.Name.Singular}!{comma}");
-                                joinMath.Append(item.Column.Name.Singular.ToLower() + comma);
+                                joinMethod.Append(item.Column.Name.Singular.ToLower() + comma);
 
                                 alteredProps = true;
                                 break;
@@ -587,7 +563,7 @@ namespace SqlAutoGen.Data.Build.Database
 
                                 createConstructor.Append(returnTypeString + " " + item.Column.Name.Singular.ToLower() + comma);
                                 propertiesDotParams.Append($"{table.Table.ScopedName}.{item.Column.Name.Singular}!{comma}");
-                                joinMath.Append(item.Column.Name.Singular.ToLower() + comma);
+                                joinMethod.Append(item.Column.Name.Singular.ToLower() + comma);
 
                                 alteredProps = true;
                                 break;
@@ -602,7 +578,7 @@ namespace SqlAutoGen.Data.Build.Database
                 if (alteredProps)
                 {
                     createConstructor.Length -= 2;
-                    joinMath.Length -= 2;
+                    joinMethod.Length -= 2;
                     propertiesDotParams.Length -= 2;
                 }
 
@@ -638,31 +614,30 @@ namespace SqlAutoGen.Data.Build.Database
                     cacheCons.Append(extraTables[i].Table.ScopedName.Plural + "_cache, ");
                     // Example: a table with scoped plural "Users" yields "Dictionary<string, T>
                     // Users_cache", where T is that table's ParentFullName.
-                    cacheMath.Append("Dictionary<string, " + extraTables[i].Table.ParentReference.ParentFullName + "> " + extraTables[i].Table.ScopedName.Plural + "_cache, ");
+                    cacheMethod.Append("Dictionary<string, " + extraTables[i].Table.ParentReference.ParentFullName + "> " + extraTables[i].Table.ScopedName.Plural + "_cache, ");
                     alteredJoins = true;
                 }
 
                 if (alteredJoins)
                 {
                     cacheCons.Length -= 2;
-                    cacheMath.Length -= 2;
+                    cacheMethod.Length -= 2;
                     CacheParametersConstructor = ", " + cacheCons.ToString();
-                    CacheParameters = ", " + cacheMath.ToString();
+                    CacheParameters = ", " + cacheMethod.ToString();
                 }
-                alreadyAddedParams.Clear();
 
                 if (table.PropertyChecksHash.Any())
                 {
                     // Example: checks ["Email", "Name"] give "x => x.Email == email || x.Name ==
                     // name". A row matches when any single check matches.
-                    FirstOrDefaultEqualsHash = $"x => " + string.Join(" || ", table.PropertyChecksHash.Select(pc => $"x.{pc} == {pc?.ToLower()}"));
+                    FirstOrDefaultEqualsHash = "x => " + string.Join(" || ", table.PropertyChecksHash.Select(pc => $"x.{pc} == {pc?.ToLower()}"));
                 }
 
                 if (table.PropertyChecks.Any())
                 {
                     // This is built the same way as the hashed form but from the plain property
                     // checks.
-                    FirstOrDefaultEquals = $"x => " + string.Join(" || ", table.PropertyChecks.Select(pc => $"x.{pc} == {pc?.ToLower()}"));
+                    FirstOrDefaultEquals = "x => " + string.Join(" || ", table.PropertyChecks.Select(pc => $"x.{pc} == {pc?.ToLower()}"));
                 }
             }
         }
