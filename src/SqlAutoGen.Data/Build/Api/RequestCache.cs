@@ -37,45 +37,45 @@ namespace SqlAutoGen.Data.Build.Api
                 }
             }
             // Constructor
-            List<string> methodParaters = [];
+            List<string> methodParameters = [];
            
             // Builds the argument list for the generated constructor call. Ignored columns and
             // Standard-typed columns add no argument.
-            foreach (ColumnTemplate row in table.TableColumns)
+            foreach (ColumnTemplate column in table.TableColumns)
             {
-                if (row.Ignore) continue;
-                string columnName = row.Column.ScopedName!.Singular!;
-                switch (row.DataType)
+                if (column.Ignore) continue;
+                string columnName = column.Column.ScopedName!.Singular!;
+                switch (column.DataType)
                 {
                     case ColumnDataType.Standard:
                         break;
                     case ColumnDataType.Enum:
                         // Enums are passed as their int value.
-                        methodParaters.Add($"(int){table.Table.ScopedName}.{row.Column.ScopedName!.Singular}");
+                        methodParameters.Add($"(int){table.Table.ScopedName}.{columnName}");
                         break;
                     case ColumnDataType.Enclosed:
-                        methodParaters.Add($"{table.Table.ScopedName}.{columnName}.ToEntity()");
+                        methodParameters.Add($"{table.Table.ScopedName}.{columnName}.ToEntity()");
                         break;
                     case ColumnDataType.Enumerable:
                         // Collections use the plural name. The null-forgiving "!" suppresses
                         // nullable warnings in the generated code, which has #nullable enabled.
-                        methodParaters.Add($"{table.Table.ScopedName}.{row.Column.ScopedName!.Plural}?.ToEntity()!");
+                        methodParameters.Add($"{table.Table.ScopedName}.{column.Column.ScopedName!.Plural}?.ToEntity()!");
                         break;
                     case ColumnDataType.Packed:
                         // Columns with a blank singular name are skipped, so they add no argument.
                         if(!string.IsNullOrWhiteSpace(columnName))
-                            methodParaters.Add($"{table.Table.ScopedName}.{columnName}.ToPacked()");
+                            methodParameters.Add($"{table.Table.ScopedName}.{columnName}.ToPacked()");
                         break;
                     default:
                         if(!string.IsNullOrWhiteSpace(columnName))
-                            methodParaters.Add($"({row.Default.TypeString}){table.Table.ScopedName}.{columnName}!"!);
+                            methodParameters.Add($"({column.Default.TypeString}){table.Table.ScopedName}.{columnName}!");
                         break;
                 }
             }
             var methodConstructor = table.Table.Name!.ToString().CombineNameAndType(MethodType.Constructor.ToString(), NameOrder.singularFirst, string.Empty);
             // Arguments are joined with ',' and no space. For example, this could produce
             // "XConstructor(a,b)", where the name comes from CombineNameAndType.
-            MethodAndParameters = $$"""{{methodConstructor}}({{string.Join(',', methodParaters)}})""";
+            MethodAndParameters = $$"""{{methodConstructor}}({{string.Join(',', methodParameters)}})""";
         }
 
         /// <summary>
@@ -84,12 +84,12 @@ namespace SqlAutoGen.Data.Build.Api
         public string MethodAndParameters { get; }
 
         /// <summary>
-        /// Tries to get the method name based on the specified record type.
+        /// Tries to get the method name based on the specified request type.
         /// </summary>
-        public bool GetMethod(MethodType recordType, out string method)
+        public bool GetMethod(MethodType requestType, out string method)
         {
             // Returns false, and leaves method null, when no name was built for this kind.
-            return Methods.TryGetValue(recordType, out method!);
+            return Methods.TryGetValue(requestType, out method!);
         }
     }
 }

@@ -12,11 +12,6 @@ namespace SqlAutoGen.Data.Build.Database;
 /// </summary>
 public class TypesCache
 {
-
-    private readonly Dictionary<string, string> bogusGenerateDoubleFormat = new();
-    private readonly Dictionary<string, string> bogusGenerateTripleFormat = new();
-    private Dictionary<string, string> bogusGenerate = new();
-    private Dictionary<string, string> bogusGenerateFormat = new();
     private Dictionary<string, TypeTemplate> defaults = new();
 
     public void AddDefaultDict(Dictionary<string, TypeTemplate> jsonDefault)
@@ -25,22 +20,19 @@ public class TypesCache
         // Replaces the whole dictionary rather than merging, so earlier defaults are dropped.
         defaults = jsonDefault;
     }
-     public TypeTemplate GetDefaultTemplate(params string[] templateNames)
+    public TypeTemplate GetDefaultTemplate(params string[] templateNames)
     {
-        var tempHash = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        var searchNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         foreach (var name in templateNames)
         {
             if (string.IsNullOrWhiteSpace(name)) continue;
 
-
-
-            _ = tempHash.Add(name.ToLower());
-
+            searchNames.Add(name.ToLower());
         }
         // HashSet order is not the argument order, so with several matching names which one wins
         // is not fixed.
-        foreach (var templateName in tempHash)
+        foreach (var templateName in searchNames)
         {
             var searchName = templateName.ToLower();
             if (defaults.TryGetValue(searchName, out var template) ||

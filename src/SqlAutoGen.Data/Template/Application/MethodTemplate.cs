@@ -60,19 +60,8 @@ public class MethodTemplate(string name, string @namespace)
     public class ParameterTemplate(string name, string nameSpace, ParameterType parameterType, string tableName, ParameterDataType dataType, TypeCollectionType collectionType)
 {
 
-    /// <summary>
-    /// The primary constructor already assigns these properties, so the assignments below repeat
-    /// the same values.
-    /// </summary>
     public ParameterTemplate(ParameterType parameterType, string tableName, ParameterDataType dataType, TypeCollectionType collectionType) : this(string.Empty, string.Empty, parameterType, tableName, dataType, collectionType)
     {
-        ParameterType = parameterType;
-
-        TableName = tableName;
-
-        ParameterDataType = dataType;
-
-        CollectionType = collectionType;
     }
 
     public string TableName { get; set; } = tableName;

@@ -28,6 +28,6 @@ namespace SqlAutoGen.Data.Template.Core.Components
             if (plural) return Plural;
             return Singular;
         }
-        public override string ToString() => Singular.ToString();
+        public override string ToString() => Singular;
     }
 }

@@ -11,7 +11,7 @@ namespace SqlAutoGen.Data.Template.Core.Templates.Entity
     /// </summary>
     public readonly struct EntityPropertyTemplate : IPropertyTemplate
     {
-        public EntityPropertyTemplate(string propertyName, string @namespace, string parentName, string entityReference, string[] entititiesReferences, ITypeTemplate defaultTemplate, PropertyDataType dataType = PropertyDataType.Standard, bool useDefault = false)
+        public EntityPropertyTemplate(string propertyName, string @namespace, string parentName, string entityReference, string[] entitiesReferences, ITypeTemplate defaultTemplate, PropertyDataType dataType = PropertyDataType.Standard, bool useDefault = false)
         {
             // Reference stays default unless entityReference has text.
             Reference = default;
@@ -29,12 +29,12 @@ namespace SqlAutoGen.Data.Template.Core.Templates.Entity
                 Property = new Components.TypeReferenceTemplate(propertyName, @namespace, parentName);
             }
 
-            // entititiesReferences must be non-null; Any throws on null.
-            if (entititiesReferences.Any())
+            // entitiesReferences must be non-null; Any throws on null.
+            if (entitiesReferences.Any())
             {
-                foreach (var entityReferences in entititiesReferences)
+                foreach (var relatedEntity in entitiesReferences)
                 {
-                    Relationships.Add(new Components.TypeReferenceTemplate(entityReferences, @namespace, propertyName));
+                    Relationships.Add(new Components.TypeReferenceTemplate(relatedEntity, @namespace, propertyName));
                 }
             }
 

@@ -2,7 +2,6 @@ using SqlAutoGen.Data.Template.Core.Interfaces.Templates;
 using SqlAutoGen.Data.Enums;
 using System.Collections.Generic;
 
-using DbEnums = SqlAutoGen.Data.Enums;
 using SqlAutoGen.Data.Template.Core.Components;
 using SqlAutoGen.Extensions.StringExtensions;
 using SqlAutoGen.Data.Enums.Builder;
