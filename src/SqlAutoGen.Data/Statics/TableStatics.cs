@@ -41,7 +41,7 @@ namespace SqlAutoGen.Data.Statics
         public const string Data = "Data";
         public const string Blob = "Blob";
 
-        // Maping
+        // Mapping
 
         public const string RecordStruct = "RecordStruct";
         public const string Struct = "Structs";
@@ -72,7 +72,7 @@ namespace SqlAutoGen.Data.Statics
         public const string NoneVariable = "none";
 
         // Transactions
-        public const string TransactionVarible = "transaction";
+        public const string TransactionVariable = "transaction";
 
         // Standard IDs
 
@@ -98,7 +98,7 @@ namespace SqlAutoGen.Data.Statics
         /// </summary>
         public static readonly string ShouldUpdateConstructorAppendix = $", {UpdateParameterNameConst}: {UpdateExistParameter}";
 
-        // Loockup
+        // Lookup
         public const string LookUpVariableName = "dataLookup";
         public const string LookUpLoopVariableName = "remaining ";
 

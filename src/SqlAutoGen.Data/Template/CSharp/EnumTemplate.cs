@@ -48,13 +48,13 @@ public class EnumTemplate(string tableName, bool isFlag, string fullNamespace)
         // Resolve invalid values
         ResolveInvalidValues(invalidValues, usedIntValues);
         // Sorts by number before inserting None, so None with 0 always stays first.
-        var fin = Values.OrderBy(v => v.IntValue).ToList();
+        var sortedValues = Values.OrderBy(v => v.IntValue).ToList();
         Values.Clear();
-        Values.AddRange(fin);
+        Values.AddRange(sortedValues);
 
-        foreach (var desc in Values)
+        foreach (var value in Values)
         {
-            if (!string.IsNullOrWhiteSpace(desc.Description))
+            if (!string.IsNullOrWhiteSpace(value.Description))
             {
                 HasDescriptions = true;
                 break;
@@ -112,13 +112,13 @@ public class EnumTemplate(string tableName, bool isFlag, string fullNamespace)
             if (col.ColumnName != "Id" && col.ColumnName != "Name" && col.ColumnName != "Description")
             {
                 var priority = 5;
-                var descr = col.ValueString;
+                var description = col.ValueString;
                 var prefix = col.PrefixString;
-                long i = 0;
+                long intValue = 0;
                 // A nonzero numeric prefix becomes the value with priority 0, so it beats
                 // unnumbered entries at priority 5. Example: prefix "3" gives value 3, priority 0.
-                if (!string.IsNullOrWhiteSpace(prefix)) { if (int.TryParse(prefix, out var j)) { i = j; if (i != 0) { priority = 0; } } }
-                AddOrUpdateValue(new EnumValueTemplate(col.ColumnName, i, descr, false, priority));
+                if (!string.IsNullOrWhiteSpace(prefix)) { if (int.TryParse(prefix, out var number)) { intValue = number; if (intValue != 0) { priority = 0; } } }
+                AddOrUpdateValue(new EnumValueTemplate(col.ColumnName, intValue, description, false, priority));
             }
         }
     }
@@ -134,7 +134,7 @@ public class EnumTemplate(string tableName, bool isFlag, string fullNamespace)
             long available = GetUniqueIntValue(proposedIntValues);
             invalid.IntValue = available;
             invalid.Priority = 0;
-            _ = proposedIntValues.Add(available);
+            proposedIntValues.Add(available);
             AddOrUpdateValue(invalid);
         }
     }
@@ -174,10 +174,10 @@ public class EnumTemplate(string tableName, bool isFlag, string fullNamespace)
         {
             while (usedIntValues.Contains(nextNumber))
             {
-                nextNumber = nextNumber + 1;
+                nextNumber++;
             }
             value.IntValue = nextNumber;
-            _ = usedIntValues.Add(nextNumber);
+            usedIntValues.Add(nextNumber);
         }
         // Replaces the list instance, so references to the old Values list are not re-sorted.
         Values = [.. Values.OrderBy(v => v.IntValue)];

@@ -44,9 +44,9 @@ public class ColumnTemplate : IPropertyTemplate
         {
 
 
-            foreach (var jc in tableReferences)
+            foreach (var joinedTable in tableReferences)
             {
-                JoinedReference.Add(new TypeReferenceTemplate(jc, @namespace, parentName));
+                JoinedReference.Add(new TypeReferenceTemplate(joinedTable, @namespace, parentName));
                 Relationships.Add(JoinedReference[JoinedReference.Count - 1]);
             }
         }

@@ -22,11 +22,10 @@ namespace SqlAutoGen.Data.Template.Database
         public List<string> PropertyChecks { get; } = new List<string>();
         public List<string> PropertyChecksHash { get; } = new List<string>();
         /// <summary>
-        /// Private flag set of conversion targets; the constant is a combined bit value, not one
-        /// enum member.
+        /// Private flag set of conversion targets.
         /// </summary>
-        ToConversionTypes Conversions { get; set; } = (ToConversionTypes)4186120;
-        public TableTemplate(string tableName, string @namespace, string parentName, TableType tableType, List<ColumnTemplate> additionalParameters, MethodType requestType, MethodType methodsTypes, int maxRecursion)
+        ToConversionTypes Conversions { get; set; } = ToConversionTypes.To;
+        public TableTemplate(string tableName, string @namespace, string parentName, TableType tableType, List<ColumnTemplate> additionalParameters, MethodType dbMethods, MethodType apiRequests, int maxRecursion)
         {
             // The raw table name is only used through its sanitized form; everything below is
             // built from name.
@@ -41,8 +40,8 @@ namespace SqlAutoGen.Data.Template.Database
             // TableColumns.
             TableColumns = additionalParameters;
             Properties = additionalParameters;
-            DbMethods = requestType;
-            ApiRequests = methodsTypes;
+            DbMethods = dbMethods;
+            ApiRequests = apiRequests;
             MaxRecursion = maxRecursion;
 
             Modifier = ModifierCombo.Public;
