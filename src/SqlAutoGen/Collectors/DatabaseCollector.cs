@@ -25,7 +25,7 @@ public class DatabaseCollector
     private readonly Compilation compilation;
     private readonly DatabaseCollect database = new();
     private const string attributeNameDatabase = "DatabaseCreateAttribute";
-    private const string tableCreateName = "TablesCreateAttribute";
+    private const string attributeNameTables = "TablesCreateAttribute";
 
     public DatabaseCollector(string className, INamedTypeSymbol classSymbol, Compilation compilation)
     {
@@ -139,22 +139,22 @@ public class DatabaseCollector
                             case "to":
                                 // Unknown names map to None and are dropped; the continue moves on
                                 // to the next right-hand value.
-                                var result = valueParse.Name.StringToFlag<ToConversionTypes>();
-                                if (result == ToConversionTypes.None)
+                                var toConversion = valueParse.Name.StringToFlag<ToConversionTypes>();
+                                if (toConversion == ToConversionTypes.None)
                                 {
                                     continue;
                                 }
 
-                                toConversionSet.Add(result);
+                                toConversionSet.Add(toConversion);
                                 break;
                             case "from":
-                                var result2 = valueParse.Name.StringToFlag<FromConversionTypes>();
-                                if (result2 == FromConversionTypes.None)
+                                var fromConversion = valueParse.Name.StringToFlag<FromConversionTypes>();
+                                if (fromConversion == FromConversionTypes.None)
                                 {
                                     continue;
                                 }
 
-                                fromConversionSet.Add(result2);
+                                fromConversionSet.Add(fromConversion);
                                 break;
                             default:
                                 break;
@@ -180,10 +180,10 @@ public class DatabaseCollector
                                 continue;
                             }
 
-                            var result = valueParse.Name.StringToFlag<DatabaseOptions>();
-                            if (result != DatabaseOptions.None)
+                            var option = valueParse.Name.StringToFlag<DatabaseOptions>();
+                            if (option != DatabaseOptions.None)
                             {
-                                databaseOptionsSet.Add(result);
+                                databaseOptionsSet.Add(option);
                             }
 
                         }
@@ -256,13 +256,13 @@ public class DatabaseCollector
 
         // Scheme text with no special characters is treated as a template key and replaced by the
         // stored template when one exists; otherwise the text is used as written.
-        var tempScheme = scheme.HasSpecialCharacters() ? scheme : rawTemplates.GetValueOrDefault(scheme, scheme);
+        var resolvedScheme = scheme.HasSpecialCharacters() ? scheme : rawTemplates.GetValueOrDefault(scheme, scheme);
         if (database is not null)
         {
-            database.RawScheme = tempScheme;
+            database.RawScheme = resolvedScheme;
         }
 
-        var sets = Scheme.Parse(tempScheme);
+        var sets = Scheme.Parse(resolvedScheme);
         return sets;
     }
     private void CollectAppsCreateAttribute(AttributeData attribute)
@@ -283,7 +283,7 @@ public class DatabaseCollector
             return;
         }
 
-        if (!sets[0].ValueParserIsTableype())
+        if (!sets[0].ValueParserIsTableType())
         {
             return;
         }
@@ -294,27 +294,27 @@ public class DatabaseCollector
             segments.AddRange([.. set.Segments.Where(x => x != null)]);
         }
 
-        foreach (var setOrSegment in segments)
+        foreach (var segment in segments)
         {
-            if (!setOrSegment.Left.Any())
+            if (!segment.Left.Any())
             {
                 continue;
             }
 
-            var method = setOrSegment.Left[0].Name.GetValueOrDefaultMethod();
-            var table = new TableCollect(setOrSegment, method, method);
+            var method = segment.Left[0].Name.GetValueOrDefaultMethod();
+            var table = new TableCollect(segment, method, method);
             switch (table.TableType)
             {
                 // Enum and Type tables need an enum path in the left value and at least one enum
                 // member; otherwise the table is skipped.
                 case TableType.Enum:
                 case TableType.Type:
-                    if (string.IsNullOrWhiteSpace(setOrSegment.Left[0].Value))
+                    if (string.IsNullOrWhiteSpace(segment.Left[0].Value))
                     {
                         continue;
                     }
 
-                    if (!CollectEnumTableTypeThroughNamespaceName(table, setOrSegment.Left[0].Value))
+                    if (!CollectEnumTableTypeThroughNamespaceName(table, segment.Left[0].Value))
                     {
                         continue;
                     }
@@ -331,14 +331,14 @@ public class DatabaseCollector
     }
     private void CollectMethodFromOrigin(MethodOrigin origin)
     {
-        var origins = origin == MethodOrigin.Context ? "Context" : origin.ToString();
+        var suffix = origin.ToString();
         // Looks up a companion type named after the class with a "Context" or "Partial" suffix in
         // the same namespace; if it is missing, no methods are added.
-        var methodSymbol = compilation.GetTypeByMetadataName($"{database.Namespace}.{classSymbol.Name}{origins}");
+        var companionType = compilation.GetTypeByMetadataName($"{database.Namespace}.{classSymbol.Name}{suffix}");
 
-        if (methodSymbol is not null)
+        if (companionType is not null)
         {
-            database.MethodsCollected.AddRange(methodSymbol.GetValidMethods(origin));
+            database.MethodsCollected.AddRange(companionType.GetValidMethods(origin));
         }
     }
     private void CollectMethods()
@@ -363,7 +363,7 @@ public class DatabaseCollector
             }
             else if (foundDatabase)
             {
-                if (attribute.AttributeClass?.Name == tableCreateName)
+                if (attribute.AttributeClass?.Name == attributeNameTables)
                 {
                     CollectTablesCreateAttribute(attribute);
                 }

@@ -18,19 +18,19 @@ public class ProgramCollector
     private readonly INamedTypeSymbol classSymbol;
     private const string programCreateAttributeName = "ProgramCreateAttribute";
 
-    private readonly ProgramCollect api = new();
+    private readonly ProgramCollect program = new();
 
     public ProgramCollector(INamedTypeSymbol classSymbol)
     {
         this.classSymbol = classSymbol;
         var @namespace = this.classSymbol.ContainingNamespace.ToDisplayString();
-        api.Namespace = @namespace;
+        program.Namespace = @namespace;
     }
     public ProgramCollect Collect()
     {
         CollectProgram();
         PostCollect();
-        return api;
+        return program;
     }
     private void CollectProgramCreateAttribute(AttributeData attribute)
     {
@@ -43,15 +43,15 @@ public class ProgramCollector
 
         var sets = Scheme.Parse(scheme);
 
-        var nsSegment = string.Empty;
-        var ipSegment = string.Empty;
+        var programName = string.Empty;
+        var ipAddress = string.Empty;
         var port = 0;
         var options = ProgramOptions.None;
         var optionSet = new HashSet<ProgramOptions>();
         // These flags make the first ip segment and the first named app segment win; later ones
         // are ignored.
-        var ip = false;
-        var programNS = false;
+        var ipFound = false;
+        var programNameFound = false;
 
         foreach (var setParse in sets)
         {
@@ -63,16 +63,16 @@ public class ProgramCollector
                     switch (segmentParse.Left[0].Prefix)
                     {
                         case "ip":
-                            if (!ip)
+                            if (!ipFound)
                             {
-                                ipSegment = segmentParse.Left[0].Name;
+                                ipAddress = segmentParse.Left[0].Name;
                                 // If the value is not an integer, the port stays 0.
-                                if (int.TryParse(segmentParse.Left[0].Value, out var tempPort))
+                                if (int.TryParse(segmentParse.Left[0].Value, out var parsedPort))
                                 {
-                                    port = tempPort;
+                                    port = parsedPort;
                                 }
 
-                                ip = true;
+                                ipFound = true;
                             }
 
                             break;
@@ -90,10 +90,10 @@ public class ProgramCollector
                         // An empty prefix is treated the same as the app, wpf and console
                         // prefixes.
                         case "":
-                            if (!programNS && !string.IsNullOrWhiteSpace(segmentParse.Left[0].Name))
+                            if (!programNameFound && !string.IsNullOrWhiteSpace(segmentParse.Left[0].Name))
                             {
-                                programNS = true;
-                                nsSegment = segmentParse.Left[0].Name;
+                                programNameFound = true;
+                                programName = segmentParse.Left[0].Name;
                                 foreach (var valueParse in segmentParse.Right)
                                 {
 
@@ -102,7 +102,7 @@ public class ProgramCollector
                                         // Every non-null right value is parsed as a flag, so
                                         // unknown names may add None to the set.
                                         var option = valueParse.Name.StringToFlag<ProgramOptions>();
-                                        _ = optionSet.Add(option);
+                                        optionSet.Add(option);
 
                                     }
                                 }
@@ -117,14 +117,14 @@ public class ProgramCollector
                     {
                         // The service's prefix is overwritten with its lowercased name before it
                         // is stored.
-                        segmentParse.Left[0].Prefix = segmentParse.Left[0].Name.ToLower() ?? "";
-                        api.AddService(segmentParse.Left[0]);
+                        segmentParse.Left[0].Prefix = segmentParse.Left[0].Name.ToLower();
+                        program.AddService(segmentParse.Left[0]);
                     }
                 }
             }
 
         }
-        // When no options were found, api.Option is left as it was.
+        // When no options were found, program.Option is left as it was.
         if (optionSet.Any())
         {
             foreach (var option in optionSet)
@@ -132,20 +132,20 @@ public class ProgramCollector
                 options |= option;
             }
 
-            api.Option = options;
+            program.Option = options;
         }
 
-        if (!string.IsNullOrWhiteSpace(nsSegment))
+        if (!string.IsNullOrWhiteSpace(programName))
         {
-            api.Name = nsSegment;
+            program.Name = programName;
         }
 
-        if (!string.IsNullOrWhiteSpace(ipSegment))
+        if (!string.IsNullOrWhiteSpace(ipAddress))
         {
-            api.Ip = ipSegment;
+            program.Ip = ipAddress;
         }
-        api.Type = ProgramType.Program;
-        api.Port = port;
+        program.Type = ProgramType.Program;
+        program.Port = port;
 
     }
 
@@ -176,13 +176,12 @@ public class ProgramCollector
 
         // Adds static private methods of the class, then all eligible methods of a nested type
         // named after MethodOrigin.IModel.
-        api.Methods.AddRange(classSymbol.GetValidStaticPrivateMethods());
-        var mx = classSymbol.GetTypeMembers();
-        foreach (var inner in mx)
+        program.Methods.AddRange(classSymbol.GetValidStaticPrivateMethods());
+        foreach (var nestedType in classSymbol.GetTypeMembers())
         {
-            if (inner.Name == MethodOrigin.IModel.ToString())
+            if (nestedType.Name == MethodOrigin.IModel.ToString())
             {
-                api.Methods.AddRange(inner.GetValidMethods(MethodOrigin.IModel));
+                program.Methods.AddRange(nestedType.GetValidMethods(MethodOrigin.IModel));
             }
 
         }

@@ -23,7 +23,7 @@ public static class ValueSetExtensions
 	/// Only the first left item of the last segment decides the result. An empty Segments list or
 	/// an empty Left throws.
 	/// </summary>
-	public static bool ValueParserIsTableype( this SetParse set )
+	public static bool ValueParserIsTableType( this SetParse set )
 	{
 		if ( string.IsNullOrWhiteSpace( set.Segments[ set.Segments.Count - 1 ].Left[ 0 ].Name ) )
 		{
@@ -97,9 +97,9 @@ public static class ValueSetExtensions
 			// Null segments and segments with no left items are skipped.
 			if ( segmentParse is not null && segmentParse.Left.Any(  ) )
 			{
-				var firstSegmentParse = segmentParse.Left[ 0 ];
+				var firstValueParse = segmentParse.Left[ 0 ];
 
-				var parseType = firstSegmentParse.Prefix;
+				var parseType = firstValueParse.Prefix;
 
 				switch ( parseType )
 				{
@@ -108,17 +108,17 @@ public static class ValueSetExtensions
 					// name formatting. For example, "X,Y" uses X and then Y.
 					case "enum":
 						
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Name ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Name ) )
 						{
 							continue;
 						}
 
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Value ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Value ) )
 						{
 							continue;
 						}
 
-						var enumSplit = firstSegmentParse.Value.Split( ',', StringSplitOptions.RemoveEmptyEntries );
+						var enumSplit = firstValueParse.Value.Split( ',', StringSplitOptions.RemoveEmptyEntries );
 
 						if ( !enumSplit.Any(  ) )
 						{
@@ -142,44 +142,44 @@ public static class ValueSetExtensions
 					
 					case "result":
 
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Name ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Name ) )
 						{
 							continue;
 						}
 
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Value ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Value ) )
 						{
 							continue;
 						}
 
 						// Later "result" segments override earlier ones, since each parse starts
 						// from the current value.
-						resultOrder = EnumExtensions.Flags.StringToEnum(firstSegmentParse.Value, resultOrder );
+						resultOrder = EnumExtensions.Flags.StringToEnum(firstValueParse.Value, resultOrder );
 						break;
 
 
 					case "record":
 						
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Name ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Name ) )
 						{
 							continue;
 						}
 
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Value ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Value ) )
 						{
 							continue;
 						}
 
 						// A "record" value sets the name order, again keeping the current value as
 						// the fallback.
-						nameOrder = EnumExtensions.Flags.StringToEnum(firstSegmentParse.Value, nameOrder );
+						nameOrder = EnumExtensions.Flags.StringToEnum(firstValueParse.Value, nameOrder );
 
 						break;
 
 
 					case "to":
 
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Name ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Name ) )
 						{
 							continue;
 						}
@@ -188,7 +188,7 @@ public static class ValueSetExtensions
 
 					case "between":
 
-						if ( string.IsNullOrWhiteSpace( firstSegmentParse.Name ) )
+						if ( string.IsNullOrWhiteSpace( firstValueParse.Name ) )
 						{
 							continue;
 						}
