@@ -137,14 +137,14 @@ namespace SqlAutoGen.Data.Cache
         /// <summary>
         /// Sets the namespace for generated code from file content.
         /// </summary>
-        /// <param name="getFileContent">The file content to read the namespace from.</param>
-        private static void TrySetNameSpace(string getFileContent)
+        /// <param name="fileContent">The file content to read the namespace from.</param>
+        private static void TrySetNameSpace(string fileContent)
         {
-            if (string.IsNullOrWhiteSpace(getFileContent))
+            if (string.IsNullOrWhiteSpace(fileContent))
                 return;
 
             // The count of 2 splits off the first line only; lines[0] holds no later lines.
-            string[] lines = getFileContent.Split("\n", 2, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = fileContent.Split("\n", 2, StringSplitOptions.RemoveEmptyEntries);
             // The length check follows from the split options even though the whitespace check
             // above already returns on blank content.
             if (lines.Length == 0)
@@ -157,22 +157,19 @@ namespace SqlAutoGen.Data.Cache
 
             SetNamespace(trimmedLine);
         }
-        private static bool TryParseAppBuild(string getFileContent)
+        private static bool TryParseAppBuild(string fileContent)
         {
-            if (string.IsNullOrWhiteSpace(getFileContent))
+            if (string.IsNullOrWhiteSpace(fileContent))
                 return false;
-            FullAppScheme fullAppScheme = new();
-            System.Collections.Generic.List<SetParse> schemes = Scheme.Parse(getFileContent);
+            List<SetParse> schemes = Scheme.Parse(fileContent);
             // Content that parses into two or more SetParse entries returns false before
             // AppBuildRaw is set, so AppBuildRaw keeps its previous value.
             if (schemes.Count >= 2)
                 return false;
 
-            System.Collections.Generic.List<(SetParse, SetParse)> hasAppData = [];
-
             // The raw content is stored whenever there are fewer than two schemes, but the method
             // still returns false in that case too.
-            AppBuildRaw = getFileContent;
+            AppBuildRaw = fileContent;
             return false;
         }
         /// <summary>

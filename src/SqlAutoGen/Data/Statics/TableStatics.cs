@@ -150,7 +150,7 @@ namespace SqlAutoGen.Data.Statics
         /// <summary>
         /// Variable name for transaction in query method parameters.
         /// </summary>
-        public const string TransactionVarible = "transaction";
+        public const string TransactionVariable = "transaction";
         /// <summary>
         /// C# property name for the identifier column.
         /// </summary>

@@ -32,14 +32,14 @@ public static class ClassDeclarationSyntaxExtensions
                     // Only methods with one or two parameters record a first parameter type;
                     // methods with none get an empty string.
                     var parameter = m.Parameters.Length is 1 or 2 ? m.Parameters[0].Type.ToString() : string.Empty;
-                    var returnType = m.ReturnType.ToDisplayString() ?? "";
+                    var returnType = m.ReturnType.ToDisplayString();
                     var isAsync = m.IsAsync;
                     var isStatic = m.IsStatic;
-                    var result = new MethodCollect(accessibility!, @namespace!, name!, parameter!, returnType, isAsync, isStatic, origin);
+                    var result = new MethodCollect(accessibility, @namespace, name, parameter, returnType, isAsync, isStatic, origin);
                     result.ParametersList = [];
-                    foreach (var by in m.Parameters)
+                    foreach (var parameterSymbol in m.Parameters)
                     {
-                        result.ParametersList.Add(by.Type.ToString());
+                        result.ParametersList.Add(parameterSymbol.Type.ToString());
                     }
                     return result;
                 })

@@ -17,24 +17,24 @@ namespace SqlAutoGen.Extensions.NamedExtensions
         // <summary>
         // Utility Function. For extensions - Searches the compilation for a type by its full path.
         // </summary>
-        public static INamedTypeSymbol CollectNamedType(this Compilation compilationLocal, string fullPath)
+        public static INamedTypeSymbol CollectNamedType(this Compilation compilation, string fullPath)
         {
             // The text after the last dot is the type name and the rest is the namespace, so
             // "A.B.Color" becomes namespace "A.B" and type "Color". Nested types cannot be reached
             // this way.
-            int lastForwardSlashIndex = fullPath.LastIndexOf('.');
+            int lastDotIndex = fullPath.LastIndexOf('.');
 
             // A name with no dot returns null, so enums in the global namespace are never found.
-            if (lastForwardSlashIndex == -1)
+            if (lastDotIndex == -1)
             {
                 return null;
             }
 
-            string namespacePath = fullPath.Substring(0, lastForwardSlashIndex);
-            string fileName = fullPath.Substring(lastForwardSlashIndex + 1);
+            string namespacePath = fullPath.Substring(0, lastDotIndex);
+            string typeName = fullPath.Substring(lastDotIndex + 1);
 
             // search the local project
-            INamedTypeSymbol namedTypeSymbol = compilationLocal.SearchInCompilation(namespacePath, fileName);
+            INamedTypeSymbol namedTypeSymbol = compilation.SearchInCompilation(namespacePath, typeName);
             // The local compilation is searched before any reference, so an enum declared in this
             // project wins over one with the same full name in a referenced assembly.
             if (namedTypeSymbol != null)
@@ -43,13 +43,13 @@ namespace SqlAutoGen.Extensions.NamedExtensions
             }
 
             // Search all referenced assemblies
-            foreach (MetadataReference reference in compilationLocal.References)
+            foreach (MetadataReference reference in compilation.References)
             {
                 // References that do not resolve to an assembly symbol, such as modules, are
                 // skipped.
-                if (compilationLocal.GetAssemblyOrModuleSymbol(reference) is IAssemblySymbol assemblySymbol)
+                if (compilation.GetAssemblyOrModuleSymbol(reference) is IAssemblySymbol assemblySymbol)
                 {
-                    namedTypeSymbol = assemblySymbol.SearchInAssembly(namespacePath, fileName);
+                    namedTypeSymbol = assemblySymbol.SearchInAssembly(namespacePath, typeName);
                     if (namedTypeSymbol != null)
                     {
                         return namedTypeSymbol;
@@ -61,9 +61,9 @@ namespace SqlAutoGen.Extensions.NamedExtensions
         }
 
         // Utility Func for CollectNamedType
-        private static INamedTypeSymbol SearchInCompilation(this Compilation compilationLocal, string namespaceName, string typeName)
+        private static INamedTypeSymbol SearchInCompilation(this Compilation compilation, string namespaceName, string typeName)
         {
-            INamespaceSymbol namespaceSymbol = compilationLocal.GlobalNamespace.GetNamespaceSymbol(namespaceName);
+            INamespaceSymbol namespaceSymbol = compilation.GlobalNamespace.GetNamespaceSymbol(namespaceName);
             if (namespaceSymbol == null)
             {
                 return null;
@@ -128,7 +128,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
         }
 
         // <summary>
-        // Utility Function. Returs the Full Namespace path of the given NamespaceSymbol.
+        // Utility Function. Returns the Full Namespace path of the given NamespaceSymbol.
         // </summary>
         public static string GetFullNamespace(this INamespaceSymbol namespaceSymbol)
         {
@@ -151,7 +151,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
         }
 
         // <summary>
-        // Utility Function. Takes the SyntaxNode and extracts the summary of the leadingTriviea.
+        // Utility Function. Takes the SyntaxNode and extracts the summary of the leading trivia.
         // </summary>
         public static List<string> GetSummary(this SyntaxNode member)
         {
@@ -271,7 +271,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
             // With no members the sequence starts at 1, because the empty set defaults to 0.
             int nextValue = startIndex >= 0 ? startIndex : (usedValues.DefaultIfEmpty(0).Max() + 1);
 
-            // Step 2: Fill in the gaps for values without an explicit definition
+            // Fill in the gaps for values without an explicit definition
             foreach (var value in values.Where(p => p.Options[0] == -1))
             {
                 // Skip any number already taken so that no two members share a value.
@@ -291,9 +291,8 @@ namespace SqlAutoGen.Extensions.NamedExtensions
 
         private static string GetDescription(IFieldSymbol field)
         {
-            string description = string.Empty;
+            string description;
 
-            System.Threading.CancellationToken cancellationToken = new System.Threading.CancellationToken();
             // Only the first declaration is used. Members read from metadata have none, so only
             // the XML summary and the attribute steps can produce text for them.
             SyntaxReference? declaringSyntaxReference = field.DeclaringSyntaxReferences.FirstOrDefault();
@@ -305,7 +304,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
 
             // A declaration that is not an enum member node falls back to the symbol-based
             // lookups.
-            if (declaringSyntaxReference.GetSyntax(cancellationToken) is not EnumMemberDeclarationSyntax syntaxNode)
+            if (declaringSyntaxReference.GetSyntax() is not EnumMemberDeclarationSyntax syntaxNode)
             {
                 return GetDescriptionAll(field);
             }
@@ -410,8 +409,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                 return string.Empty;
             }
 
-            System.Threading.CancellationToken cancellationToken = new System.Threading.CancellationToken();
-            return GetTrailingComment(declaringSyntaxReference.GetSyntax(cancellationToken) as EnumMemberDeclarationSyntax);
+            return GetTrailingComment(declaringSyntaxReference.GetSyntax() as EnumMemberDeclarationSyntax);
         }
 
         private static string GetLeadingComment(EnumMemberDeclarationSyntax syntaxNode)
@@ -465,8 +463,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                 return string.Empty;
             }
 
-            System.Threading.CancellationToken cancellationToken = new System.Threading.CancellationToken();
-            return GetLeadingComment(declaringSyntaxReference.GetSyntax(cancellationToken) as EnumMemberDeclarationSyntax);
+            return GetLeadingComment(declaringSyntaxReference.GetSyntax() as EnumMemberDeclarationSyntax);
         }
 
         private static string GetXmlSummary(IFieldSymbol field)
@@ -518,31 +515,27 @@ namespace SqlAutoGen.Extensions.NamedExtensions
             foreach (EnumMemberDeclarationSyntax? member in enumDeclaration.Members)
             {
                 var name = member.Identifier.Text;
-                // -1 in both value and type marks a member with no explicit initializer. Step 2
-                // fills these in.
+                // -1 in both value and option marks a member with no explicit initializer. The loop
+                // below fills these in.
                 int value = -1;
-                int type = -1;
+                int option = -1;
 
                 if (member.EqualsValue != null)
                 {
                     value = (int)EvaluateExpression(member.EqualsValue.Value, enumDeclaration);
-                    type = 0;
+                    option = 0;
                 }
-                else
-                {
-                    value = -1;
-                }
-                values.Add(new ValueParse(value.ToString(), name, GetDescription(member), type));
+                values.Add(new ValueParse(value.ToString(), name, GetDescription(member), option));
             }
 
             // An implicit member is the previous member's value plus one, as in C#; the first one
             // is 0, or startIndex. For example, A = 1, B, C = 0, D gives B = 2 and D = 1.
             int nextValue = (startIndex >= 0) ? startIndex : 0; // start at 0 unless reset
 
-            // step 2 "sweep the floor" Loop through the values and determine when to plug the gaps
+            // Loop through the values and plug the gaps
             foreach (ValueParse value in values)
             {
-                // Options[0] holds the type passed to the constructor, so -1 here means the member
+                // Options[0] holds the option passed to the constructor, so -1 here means the member
                 // had no initializer.
                 if (value.Options[0] == -1)
                 {
@@ -598,7 +591,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
 
         private static string GetDescription(this EnumMemberDeclarationSyntax member)
         {
-            // Step 1: Extract the summary from the leading trivia, handling multi-line summaries
+            // Extract the summary from the leading trivia, handling multi-line summaries
             var description = string.Join('\n', GetSummary(member));
 
             if (!string.IsNullOrWhiteSpace(description))
@@ -627,7 +620,7 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                 return description;
             }
 
-            // Step 3: Check for [Description] attribute
+            // Check for [Description] attribute
             // This section looks for any attributes attached to this enum member
             // and extracts the description from the [Description] attribute if found.
             description = GetAttributeValue(member, "Description");
@@ -639,7 +632,6 @@ namespace SqlAutoGen.Extensions.NamedExtensions
         // <summary> Utility Function. Extracts the Enum Member Syntax Attribute's string value. </summary>
         private static string GetAttributeValue(EnumMemberDeclarationSyntax member, string attributeName)
         {
-            // Step 3: Check for [Description] attribute
             var attribute = member?.AttributeLists
                     .SelectMany(al => al.Attributes)
                     .FirstOrDefault(a => a.Name.ToString() == attributeName);
@@ -693,21 +685,20 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                     {
                         var parts = value.Split('=');
                         string name = parts[0].Trim();
-                        var ValueDetails = parts[1].Trim();
+                        var valueText = parts[1].Trim();
 
                         // Entries without "=" are skipped in this branch, so implicit members get
                         // no value.
-                        if (int.TryParse(ValueDetails, out int parsedValue))
+                        if (int.TryParse(valueText, out int parsedValue))
                         {
                             valuesDictionary[name] = parsedValue;
                         }
-                        else if (ValueDetails.Contains("<<"))
+                        else if (valueText.Contains("<<"))
                         {
                             // The shift amount is read from the right of "<<", and the left side
                             // is assumed to be 1, so "X = 1 << 3" gives 8.
-                            int shiftedValue = int.Parse(ValueDetails.Split(new[] { "<<" }, StringSplitOptions.RemoveEmptyEntries)[1].Trim());
-                            var temp = 1 << shiftedValue;
-                            valuesDictionary[name] = temp;
+                            int shiftAmount = int.Parse(valueText.Split(new[] { "<<" }, StringSplitOptions.RemoveEmptyEntries)[1].Trim());
+                            valuesDictionary[name] = 1 << shiftAmount;
                         }
                     }
                 }
@@ -752,11 +743,10 @@ namespace SqlAutoGen.Extensions.NamedExtensions
         // <summary> Utility Function. Extracts the enum summary string from a TriviaList. </summary>
         private static string ExtractSummaryFromTrivia(this SyntaxTriviaList triviaList)
         {
-            SyntaxTriviaList leadingTrivia = triviaList;
             string description = "";
 
             // Use reverse iteration to take the nearest SingleLineCommentTrivia
-            foreach (var trivia in leadingTrivia.Reverse())
+            foreach (var trivia in triviaList.Reverse())
             {
                 if (trivia.IsKind(SyntaxKind.SingleLineCommentTrivia))
                 {
@@ -794,15 +784,8 @@ namespace SqlAutoGen.Extensions.NamedExtensions
                     {
                         commentText = commentText.StartsWith("///") ? commentText.Substring(3).Trim() : commentText.Substring(2).Trim();
 
-                        if (foundSummary)
-                        {
-                            comments.Add(commentText);
-                        }
-                        else
-                        {
-                            comments.Add(commentText);
-                            foundSummary = true;
-                        }
+                        comments.Add(commentText);
+                        foundSummary = true;
                     }
                 }
                 else if (!string.IsNullOrWhiteSpace(trivia.ToString()) && foundSummary)
