@@ -13,19 +13,19 @@ namespace SqlAutoGen.Validators
     /// </summary>
     public class ProgramValidator
     {
-        private ProgramCollect programCollect;
-        private readonly ProgramTemplate apiTemplate;
+        private readonly ProgramCollect programCollect;
+        private readonly ProgramTemplate programTemplate;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ProgramValidator"/> class.
         /// </summary>
-        /// <param name="api">The API collection to validate and convert to a template.</param>
-        public ProgramValidator(ProgramCollect api)
+        /// <param name="collect">The program collection to validate and convert to a template.</param>
+        public ProgramValidator(ProgramCollect collect)
         {
-            programCollect = api;
+            programCollect = collect;
             // The template is taken once here and kept; Validate later fills its service and
             // method lists in place, so callers holding the result of Get see those changes.
-            apiTemplate = programCollect.Get();
+            programTemplate = programCollect.Get();
         }
         /// <summary>
         /// Gets the validated API template with all configurations.
@@ -33,7 +33,7 @@ namespace SqlAutoGen.Validators
         /// <returns>The populated <see cref="ProgramTemplate"/> object.</returns>
         public ProgramTemplate Get()
         {
-            return apiTemplate;
+            return programTemplate;
         }
         /// <summary>
         /// Validates the API configuration and populates the template.
@@ -120,8 +120,8 @@ namespace SqlAutoGen.Validators
         {
             List<ServiceTemplate> apiServices = [];
             List<ServiceTemplate> consoleServices = [];
-            apiTemplate.HasApiDatabase = false;
-            apiTemplate.HasConsoleDatabase = false;
+            programTemplate.HasApiDatabase = false;
+            programTemplate.HasConsoleDatabase = false;
             // A service whose Type has both the API and DataBase flags goes into both lists and
             // sets both Has flags.
             foreach (ServiceCollect service in programCollect.Services)
@@ -129,20 +129,20 @@ namespace SqlAutoGen.Validators
                 {
                     if (serviceTemplate.Type.HasFlag(ServiceType.API))
                     {
-                        apiTemplate.HasApiDatabase = true;
+                        programTemplate.HasApiDatabase = true;
                         apiServices.Add(serviceTemplate);
                     }
                     if (serviceTemplate.Type.HasFlag(ServiceType.DataBase))
                     {
-                        apiTemplate.HasConsoleDatabase = true;
+                        programTemplate.HasConsoleDatabase = true;
                         consoleServices.Add(serviceTemplate);
                     }
                 }
             // Both lists are always replaced, so they end up empty when no service is valid.
-            apiTemplate.ApiServices.Clear();
-            apiTemplate.ApiServices.AddRange(apiServices);
-            apiTemplate.ConsoleDatabaseServices.Clear();
-            apiTemplate.ConsoleDatabaseServices.AddRange(consoleServices);
+            programTemplate.ApiServices.Clear();
+            programTemplate.ApiServices.AddRange(apiServices);
+            programTemplate.ConsoleDatabaseServices.Clear();
+            programTemplate.ConsoleDatabaseServices.AddRange(consoleServices);
         }
         /// <summary>
         /// Clears validation state.
@@ -158,7 +158,7 @@ namespace SqlAutoGen.Validators
         {
             if (!programCollect.Ip.IsIp())
                 programCollect.Ip = "0.0.0.0";
-            apiTemplate.Ip = programCollect.Ip;
+            programTemplate.Ip = programCollect.Ip;
         }
         /// <summary>
         /// Processes and validates all method configurations, resolving duplicate commands.
@@ -168,7 +168,7 @@ namespace SqlAutoGen.Validators
             // Holds the GET commands seen so far in this call, so a repeated command gets a suffix
             // joined with "-" instead of clashing; it starts empty on every Validate call.
             HashSet<string> groupNames = [];
-            List<MethodTemplate> buildMethod = [];
+            List<MethodTemplate> validMethods = [];
             foreach (MethodCollect method in programCollect.Methods)
                 if (method.IsValid(out MethodTemplate methodTemplate))
                 {
@@ -177,13 +177,13 @@ namespace SqlAutoGen.Validators
                     if (methodTemplate.MethodPrefix == MethodPrefixType.GET)
                         methodTemplate.Command = methodTemplate.Command.AddNumberIfExist(groupNames, "-");
 
-                    buildMethod.Add(methodTemplate);
+                    validMethods.Add(methodTemplate);
                 }
 
             // Like the service lists, Methods is always replaced, so it ends up empty when no
             // method is valid.
-            apiTemplate.Methods.Clear();
-            apiTemplate.Methods.AddRange(buildMethod);
+            programTemplate.Methods.Clear();
+            programTemplate.Methods.AddRange(validMethods);
         }
     }
 

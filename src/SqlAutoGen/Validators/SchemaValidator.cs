@@ -44,28 +44,28 @@ public class SchemaValidator
         var hashCount = columns.Count(c => c.Options[0] == PropertyOptions.Hash);
         var primaryKeyCount = columns.Count(c => c.Options[0] == PropertyOptions.PrimaryKey);
 
-        var IsQueryTable = false;
-        var IsTable = false;
-        var IsQueryTableWithEnum = false;
-        var IsTableWithEnum = false;
-        var IsTableWithEnumMultiple = false;
+        var isQueryTable = false;
+        var isTable = false;
+        var isQueryTableWithEnum = false;
+        var isTableWithEnum = false;
+        var isTableWithEnumMultiple = false;
 
         // The table is classified by how many columns have PrimaryKey or Hash as their first
         // option. Counts that match no branch leave every flag false, and no column is changed.
         if (hashCount == 0 && primaryKeyCount == 0)
-            IsTable = true;
+            isTable = true;
         else if (hashCount == 1 && primaryKeyCount == 0)
-            IsQueryTable = true;
+            isQueryTable = true;
         else if (hashCount == 0 && primaryKeyCount == 1)
-            IsQueryTable = true;
+            isQueryTable = true;
         else if (hashCount > 1 && primaryKeyCount == 0)
-            IsTableWithEnum = true;
+            isTableWithEnum = true;
         else if (hashCount > 1 && primaryKeyCount == 1)
-            IsTableWithEnumMultiple = true;
+            isTableWithEnumMultiple = true;
         else if (hashCount > 1 && primaryKeyCount > 1)
-            IsQueryTableWithEnum = true;
+            isQueryTableWithEnum = true;
 
-        if (IsQueryTable)
+        if (isQueryTable)
             foreach (var column in columns)
             {
                 if (!column.Options.Any()) continue;
@@ -80,7 +80,7 @@ public class SchemaValidator
                         break;
                 }
             }
-        else if (IsTableWithEnum)
+        else if (isTableWithEnum)
         {
             var enumName = string.Empty;
 
@@ -97,7 +97,7 @@ public class SchemaValidator
                 columns.Add(new ColumnCollect(enumName, string.Empty, string.Empty, PropertyOptions.None,
                     ColumnDataType.Composite));
         }
-        else if (IsTableWithEnumMultiple)
+        else if (isTableWithEnumMultiple)
             foreach (var column in columns)
             {
                 if (!column.Options.Any()) continue;
@@ -112,11 +112,11 @@ public class SchemaValidator
                         break;
                 }
             }
-        else if (IsQueryTableWithEnum)
+        else if (isQueryTableWithEnum)
         {
             // The first PrimaryKey column becomes the Composite key, and every later one is typed
             // as a plain Value.
-            var key_assigned = false;
+            var keyAssigned = false;
 
             foreach (var column in columns)
             {
@@ -125,10 +125,10 @@ public class SchemaValidator
                 switch (column.Options[0])
                 {
                     case PropertyOptions.PrimaryKey:
-                        if (!key_assigned)
+                        if (!keyAssigned)
                         {
                             column.ColumnDataType = ColumnDataType.Composite;
-                            key_assigned = true;
+                            keyAssigned = true;
                         }
                         else
                         {
@@ -226,10 +226,7 @@ public class SchemaValidator
                         // automatic reference
                         continue;
 
-                    if (count == 2)
-                        column.ColumnDataType = ColumnDataType.Join;
-                    else
-                        column.ColumnDataType = ColumnDataType.Join;
+                    column.ColumnDataType = ColumnDataType.Join;
 
                     newTables.Add(joinCollect);
                 }
@@ -372,9 +369,9 @@ public class SchemaValidator
         // This must run first, because it rewrites collect.TablesCollected, which the templates
         // below are built from.
         var serverTableEnums = ValidateSchemeTables(collect);
-        var databaseTables = collect.TablesCollected.Select(join =>
-            CreateTemplate(join.TableName, collect.Namespace, collect.Name, join.TableType,
-                join.ColumnsCollected.Select(x =>
+        var databaseTables = collect.TablesCollected.Select(table =>
+            CreateTemplate(table.TableName, collect.Namespace, collect.Name, table.TableType,
+                table.ColumnsCollected.Select(x =>
                     CreateColumn(x, collect.Namespace, collect.Name, x.TypeTemplate)).ToList())).ToList();
 
 
@@ -388,13 +385,13 @@ public class SchemaValidator
 
         // For each link table column that names a generated table, that table gets an Array
         // property named after the link table, which gives it a back-reference.
-        var processedQueryTables = databaseTables.Where(x => x.TableType == TableType.Join).ToArray();
-        var processedQueryTables2 = new HashSet<string>();
-        foreach (var queryTable in processedQueryTables)
+        var joinTables = databaseTables.Where(x => x.TableType == TableType.Join).ToArray();
+        var addedBackReferences = new HashSet<string>();
+        foreach (var joinTable in joinTables)
         {
-            if (queryTable == null) continue;
+            if (joinTable == null) continue;
 
-            var columns = queryTable.TableColumns.ToArray();
+            var columns = joinTable.TableColumns.ToArray();
             for (var index = 0; index < columns.Length; index++)
             {
                 var column = columns[index];
@@ -411,12 +408,10 @@ public class SchemaValidator
 
                 // The key "LinkTable.Column" keeps a pair from adding the same Array property
                 // twice.
-                if (!processedQueryTables2.Add(queryTable.Table.Name + "." + column.Column.Name)) continue;
+                if (!addedBackReferences.Add(joinTable.Table.Name + "." + column.Column.Name)) continue;
 
-                var columnDataType = ColumnDataType.Array;
-
-                var objectCollect = new ColumnCollect(queryTable.Table.Name.ToString(), "", column.Column.Name.ToString(),
-                    PropertyOptions.None, columnDataType);
+                var objectCollect = new ColumnCollect(joinTable.Table.Name.ToString(), "", column.Column.Name.ToString(),
+                    PropertyOptions.None, ColumnDataType.Array);
 
                 AssignObjectDefault(ref objectCollect);
                 // The property is added after CreateTemplate has run SetTemplate, so the
@@ -524,11 +519,11 @@ public class SchemaValidator
 
     private static TableTemplate CreateTemplate(string tableName, string @namespace,
         string parentName, TableType tableType, List<ColumnTemplate> tableProperties,
-        MethodType requestType = MethodType.All, MethodType methodsTypes = MethodType.All)
+        MethodType dbMethods = MethodType.All, MethodType apiRequests = MethodType.All)
     {
-        var defaultIndent = 5;
+        var defaultMaxRecursion = 5;
         var tableTemplate = new TableTemplate(tableName, @namespace, parentName, tableType, tableProperties,
-            requestType, methodsTypes, defaultIndent);
+            dbMethods, apiRequests, defaultMaxRecursion);
 
         SetTemplate(ref tableTemplate);
         return tableTemplate;
