@@ -20,7 +20,7 @@ internal static class PureCodeGenerationLibraryLoader
 {
     const string RootNameSpace = "SqlAutoGen";
 
-    internal static List<(string, string)> AddLibraryFilesToContextOriginal(string rootNameSpace = RootNameSpace)
+    internal static List<(string, string)> AddLibraryFilesToContext(string rootNameSpace = RootNameSpace)
     {
         // Folder prefixes always use the constant, so lookup works whatever root namespace is
         // requested.
@@ -33,14 +33,13 @@ internal static class PureCodeGenerationLibraryLoader
             (libraryNamespace, false)
         };
 
-        List<(string, string)> tupleList = new();
+        List<(string, string)> files = new();
         // A null argument gives an empty prefix for the hint name.
         var rootPath = rootNameSpace ?? string.Empty;
         var assembly = typeof(PureCodeGenerationLibraryLoader).Assembly; // Static assembly for all resources
 
-        foreach (var item in foldersToProcess)
+        foreach (var (path, removeFirstAndLastLines) in foldersToProcess)
         {
-            var (path, removeFirstAndLastLines) = item;
 
             // Resources are matched by name prefix, so any resource whose name starts with the
             // folder namespace is picked up, including longer sibling names.
@@ -73,16 +72,16 @@ internal static class PureCodeGenerationLibraryLoader
                 // the extension.
                 var cleanName = filePath.Replace(path, rootPath).Replace(".cs", ".g.cs");
 
-                tupleList.Add((cleanName, resultString.ToString()));
+                files.Add((cleanName, resultString.ToString()));
             }
         }
 
-        return tupleList;
+        return files;
     }
 
-    internal static void AddLibraryFilesToContextOriginal(SourceProductionContext context, string rootNameSpace = RootNameSpace)
+    internal static void AddLibraryFilesToContext(SourceProductionContext context, string rootNameSpace = RootNameSpace)
     {
-        var filePathsToWriteOut = AddLibraryFilesToContextOriginal(rootNameSpace);
+        var filePathsToWriteOut = AddLibraryFilesToContext(rootNameSpace);
 
         foreach (var (cleanName, resultString) in filePathsToWriteOut)
             context.AddSource(cleanName, resultString);
@@ -92,9 +91,9 @@ internal static class PureCodeGenerationLibraryLoader
     /// Same output as the SourceProductionContext overload, for incremental generators at
     /// post-initialization.
     /// </summary>
-    internal static void AddLibraryFilesToContextOriginal(IncrementalGeneratorPostInitializationContext context, string rootNameSpace = RootNameSpace)
+    internal static void AddLibraryFilesToContext(IncrementalGeneratorPostInitializationContext context, string rootNameSpace = RootNameSpace)
     {
-        var filePathsToWriteOut = AddLibraryFilesToContextOriginal(rootNameSpace);
+        var filePathsToWriteOut = AddLibraryFilesToContext(rootNameSpace);
 
         foreach (var (cleanName, resultString) in filePathsToWriteOut)
             context.AddSource(cleanName, resultString);

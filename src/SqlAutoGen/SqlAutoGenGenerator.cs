@@ -21,7 +21,7 @@ public class SqlAutoGenGenerator : IIncrementalGenerator
 {
     public void Initialize(IncrementalGeneratorInitializationContext context)
     {
-        context.RegisterPostInitializationOutput(x => PureCodeGenerationLibraryLoader.AddLibraryFilesToContextOriginal(x));
+        context.RegisterPostInitializationOutput(x => PureCodeGenerationLibraryLoader.AddLibraryFilesToContext(x));
 
         var classes = context.SyntaxProvider.CreateSyntaxProvider(
             (node, _) => node is ClassDeclarationSyntax classDeclaration && classDeclaration.AttributeLists.Count > 0 && classDeclaration.IsPartialClass(),

@@ -15,17 +15,17 @@ namespace SqlAutoGen.Data.Statics
         /// faker.Name.FirstName()" is expected to give key "firstname" and value
         /// "faker.Name.FirstName()", assuming RemoveSpecialCharacters strips the space.
         /// </summary>
-        public static Dictionary<string, string> ParseBogusDefault(string getFileContent)
+        public static Dictionary<string, string> ParseBogusDefault(string fileContent)
         {
             Dictionary<string, string> result = [];
             // A null input gives an empty map instead of throwing; empty or blank input also ends
             // up empty, because every line is skipped.
-            if (getFileContent == null) return result;
+            if (fileContent == null) return result;
 
-            getFileContent = getFileContent.Trim();
+            fileContent = fileContent.Trim();
             // Splitting on '\n' alone leaves "\r" on lines with Windows endings; the Trim below
             // removes it.
-            foreach (string line in getFileContent.Split('\n'))
+            foreach (string line in fileContent.Split('\n'))
             {
                 string trimmed = line.Trim();
                 if (string.IsNullOrWhiteSpace(trimmed)) continue;
