@@ -1,4 +1,3 @@
-using System;
 namespace SqlAutoGen.Datatypes.Enums;
 
 /// <summary>
