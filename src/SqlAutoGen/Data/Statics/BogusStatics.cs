@@ -107,8 +107,8 @@ namespace SqlAutoGen.Data.Statics
             ["udouble"] = "faker.Random.Double(min: 1, max: double.MaxValue)",
             ["ufloat"] = "faker.Random.Float(min: 1, max: float.MaxValue)",
             ["uint"] = "faker.Random.Int(min: 1, max: int.MaxValue)",
-            ["normalized"] = "faker.Random.Float(min: 0, max: 1)", // Normaleseret værdi mellem 0 og 1
-            ["alphanumeric"] = "faker.Random.AlphaNumeric(10)", // 10 tegn, alfanumerisk tekst
+            ["normalized"] = "faker.Random.Float(min: 0, max: 1)", // Normalized value between 0 and 1
+            ["alphanumeric"] = "faker.Random.AlphaNumeric(10)", // 10 characters of alphanumeric text
             ["boolean"] = "faker.Random.Bool()",
 
             ["decimal"] = "faker.Random.Decimal()",
@@ -308,7 +308,7 @@ namespace SqlAutoGen.Data.Statics
             ["day"] = "faker.Date.Weekday()",
             ["year"] = "faker.Date.Past().Year.ToString()",
             ["number"] = "faker.Random.Number()",
-            ["productcategory"] = "faker.Commerce.Categories(1)[0]", // simpel hackset
+            ["productcategory"] = "faker.Commerce.Categories(1)[0]", // simple workaround: the first of one category
             ["currencysymbol"] = "faker.Finance.Currency().Symbol",
             ["creditcardexpiry"] = "faker.Finance.CreditCardExpiry()",
             ["dateofbirth"] = "faker.Date.Past(50).ToOADate()",

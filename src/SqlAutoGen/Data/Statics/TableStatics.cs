@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SqlAutoGen.Data.Enums;
-using static SqlAutoGen.Data.Statics.TableStatics;
 
 namespace SqlAutoGen.Data.Statics
 {
