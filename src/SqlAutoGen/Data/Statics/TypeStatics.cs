@@ -239,59 +239,59 @@ public static class TypeStatics
 	{
 		// A null input yields an empty map rather than null, so callers can merge the result
 		// without a check.
-		var json = new Dictionary<string, TypeTemplate>();
+		var templates = new Dictionary<string, TypeTemplate>();
 		
 		if ( rawJson == null )
-			return json;
+			return templates;
 
 		rawJson = rawJson.Trim();
 
 		var jsonObjects = ExtractJsonObjects( rawJson );
 		
-		foreach ( var kvp in jsonObjects )
+		foreach ( var jsonObject in jsonObjects )
 		{
 			// Any property missing from the object keeps this value: TEXT with empty strings.
 			var value = new TypeTemplate(ColumnType.TEXT, string.Empty, string.Empty, string.Empty);
 			
 			// Property names are matched case-sensitively. Unknown names are ignored.
-			foreach ( var (PropertyName, PropertyValue) in kvp.Value )
+			foreach ( var (propertyName, propertyValue) in jsonObject.Value )
 			{
-				if ( PropertyName == "Type" )
+				if ( propertyName == "Type" )
 				{
 					// Underscores are removed before parsing, so "BIG_INT" is parsed as "BIGINT".
 					// Text that does not parse falls back to UNKNOWN.
-					value.Type = SqlAutoGen.Extensions.EnumExtensions.Flags.StringToEnum<ColumnType>(PropertyValue.Replace("_",string.Empty), ColumnType.UNKNOWN);
+					value.Type = SqlAutoGen.Extensions.EnumExtensions.Flags.StringToEnum<ColumnType>(propertyValue.Replace("_",string.Empty), ColumnType.UNKNOWN);
 				}
 
-				if ( PropertyName == "TypeString" )
+				if ( propertyName == "TypeString" )
 				{
-					value.SetTypeString( PropertyValue );
+					value.SetTypeString( propertyValue );
 				}
 				
-				if ( PropertyName == "PropertyDefault" )
+				if ( propertyName == "PropertyDefault" )
 				{
-					value.PropertyDefault = PropertyValue;
+					value.PropertyDefault = propertyValue;
 				}
 
-				if ( PropertyName == "ConstructorDefault" )
+				if ( propertyName == "ConstructorDefault" )
 				{
-					value.ConstructorDefault = PropertyValue;
+					value.ConstructorDefault = propertyValue;
 				}
 			}
 
 			// Keys lose special characters and digits and are lowercased. For example, "Int32"
 			// becomes "int".
-			var key = SqlAutoGen.Extensions.StringExtensions.String.RemoveSpecialCharactersAndNumbers(kvp.Key).ToLower();
+			var key = SqlAutoGen.Extensions.StringExtensions.String.RemoveSpecialCharactersAndNumbers(jsonObject.Key).ToLower();
 
 			if ( !string.IsNullOrWhiteSpace( key ) )
 			{
 				// TryAdd keeps the first object whose cleaned key collides, so "int32" and "int64"
 				// both reduce to "int" and only the earlier one survives.
-				json.TryAdd( key, value );
+				templates.TryAdd( key, value );
 			}
 		}
 
-		return json;
+		return templates;
 	}
 
 	private static Dictionary<string, List<(string PropertyName, string PropertyValue)>> ExtractJsonObjects(
