@@ -198,7 +198,7 @@ public class DatabaseCollector
         // no entries, conversions fall back to None and options to Default.
         if (toConversionSet.Any())
         {
-            database.ToConversions = 0;
+            database.ToConversions = ToConversionTypes.None;
             foreach (var conversion in toConversionSet)
             {
                 database.ToConversions |= conversion;
@@ -211,7 +211,7 @@ public class DatabaseCollector
 
         if (fromConversionSet.Any())
         {
-            database.FromConversions = 0;
+            database.FromConversions = FromConversionTypes.None;
             foreach (var conversion in fromConversionSet)
             {
                 database.FromConversions |= conversion;
@@ -224,7 +224,7 @@ public class DatabaseCollector
 
         if (databaseOptionsSet.Any())
         {
-            database.Options = 0;
+            database.Options = DatabaseOptions.None;
             foreach (var option in databaseOptionsSet)
             {
                 database.Options |= option;
