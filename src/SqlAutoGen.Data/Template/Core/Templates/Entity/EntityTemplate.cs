@@ -23,7 +23,7 @@ namespace SqlAutoGen.Data.Template.Core.Templates.Entity
         internal Components.TypeReferenceTemplate Entity => _entity;
         public EntityTemplate(string name, string @namespace, string parentName)
         {
-            _modifier = 0;
+            _modifier = ModifierCombo.None;
             _useDefault = false;
             // ModifierString stays null, unlike TableTemplate, which always provides "public".
             _modifierString = null;
