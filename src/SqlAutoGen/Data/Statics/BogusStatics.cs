@@ -308,7 +308,7 @@ namespace SqlAutoGen.Data.Statics
             ["day"] = "faker.Date.Weekday()",
             ["year"] = "faker.Date.Past().Year.ToString()",
             ["number"] = "faker.Random.Number()",
-            ["productcategory"] = "faker.Commerce.Categories(1)[0]", // simple workaround: the first of one category
+            ["productcategory"] = "faker.Commerce.Categories(1)[0]", // simple hack
             ["currencysymbol"] = "faker.Finance.Currency().Symbol",
             ["creditcardexpiry"] = "faker.Finance.CreditCardExpiry()",
             ["dateofbirth"] = "faker.Date.Past(50).ToOADate()",
